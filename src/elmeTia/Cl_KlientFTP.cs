@@ -23,9 +23,8 @@ namespace elmeTia
         private string ftpsciezka;
         private bool trybPasywny;
         /// <summary>
-        /// Both flags start true so a client that never transferred reads as finished; only the
-        /// async methods set them false, and the completion handlers below leave them unchanged, so
-        /// callers reset them through the properties.
+        /// Both flags start true so a client that never transferred reads as finished; the async
+        /// methods set them false and the completion handlers below set them true again.
         /// </summary>
         private bool sciagniete = true;
         private bool wyslane = true;
@@ -258,9 +257,8 @@ namespace elmeTia
                 klient.DownloadFileCompleted += new AsyncCompletedEventHandler(klient_DownloadFileCompleted);
                 klient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(klient_DownloadProgressChanged);
                 klient.Credentials = new NetworkCredential(username, haslo);
-                klient.DownloadFileAsync(uri, nazwaPliku);
-                // Cleared only after DownloadFileAsync has accepted the request.
                 sciagniete = false;
+                klient.DownloadFileAsync(uri, nazwaPliku);
             }
             catch (Exception ex)
             {
@@ -410,6 +408,7 @@ namespace elmeTia
         /// </summary>
         private void klient_UploadFileCompleted(object sender, UploadFileCompletedEventArgs e)
         {
+            wyslane = true;
             OnUpCompleted(sender, e);
         }
 
@@ -425,6 +424,7 @@ namespace elmeTia
 
         private void klient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            sciagniete = true;
             OnDCompleted(sender, e);
         }
 

@@ -188,7 +188,7 @@ namespace elmeTia
                     // Only the two filtered property names can appear here, so anything other than
                     // 'inspdm' is 'inspdmQuattro' and maps to Navireo.
                     if (tabela == "inspdm")
-                        system = InsertSystem.Subiekt;
+                        system = InsertSystem.SubiektGT;
                     else
                     	system = InsertSystem.Navireo;
 				}

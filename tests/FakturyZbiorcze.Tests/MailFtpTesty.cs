@@ -4,21 +4,20 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using elmeTia;
 using Xunit;
 
 namespace FakturyZbiorcze.Tests
 {
+    [CollectionDefinition("MailFtp")]
+    public class MailFtpKolekcja : ICollectionFixture<SerweryPocztyFtp> { }
+
     /// <summary>
     /// Serwery z tests/serwery (skrypt jest idempotentny, więc wywołanie go tutaj nic nie psuje, gdy
     /// serwery już działają): SMTP 127.0.0.1:25 i 127.0.0.2:25 zapisujące pocztę w Maildir
     /// /tmp/fz-serwery/poczta1 i poczta2, FTP 127.0.0.1:2121 (test / test123) na /tmp/fz-serwery/ftp.
     /// </summary>
-    [CollectionDefinition("MailFtp")]
-    public class MailFtpKolekcja : ICollectionFixture<SerweryPocztyFtp> { }
-
     public class SerweryPocztyFtp
     {
         public const string Katalog = "/tmp/fz-serwery";
@@ -90,13 +89,13 @@ namespace FakturyZbiorcze.Tests
             Cl_MailKlient vrlKlient = Klient("127.0.0.1");
             vrlKlient.FormatHTML = false;
             string vrlTemat = "Tekst " + Guid.NewGuid().ToString("N");
-            vrlKlient.Wyslij(new string[] { "a@odbiorca.pl", "b@odbiorca.pl" }, new string[] { "" }, vrlTemat, "TRESC-TEKST");
+            vrlKlient.Wyslij(new string[] { "a@odbiorca.pl", "b@odbiorca.pl" }, new string[] { "" }, vrlTemat, "TRESC-TEKST Zażółć");
             string vrlMail = SerweryPocztyFtp.Odebrana(1, vrlTemat);
             Assert.NotNull(vrlMail);
             Assert.Contains("X-RcptTo: a@odbiorca.pl, b@odbiorca.pl\n", vrlMail);
             Assert.Contains("text/plain; charset=iso-8859-2", vrlMail);
             Assert.DoesNotContain("text/html", vrlMail);
-            Assert.Contains("TRESC-TEKST", vrlMail);
+            Assert.Contains("TRESC-TEKST Za=BF=F3=B3=E6", vrlMail);
 
             // Po zmianie serwera poczta idzie do drugiego serwera, a nie do pierwszego.
             vrlKlient.SMTPSerwerZmien("127.0.0.2", "inny", "haslo2");
@@ -137,6 +136,7 @@ namespace FakturyZbiorcze.Tests
             NaSerwerze(vrlKatalog + "/" + vrcNazwa, "w katalogu");
 
             Assert.Contains(vrlKatalog, vrcFtp.PobierzKatalogi().Cast<string>());
+            // ZmienKatalog przyjmuje ścieżkę z hostem (host[:port]/katalog).
             Assert.Equal(new[] { vrcNazwa }, vrcFtp.ZmienKatalog(SerweryPocztyFtp.FtpHost + "/" + vrlKatalog).Cast<string>());
             Assert.Equal("ftp://" + SerweryPocztyFtp.FtpHost + "/" + vrlKatalog, vrcFtp.BiezacaSciezka);
             Assert.Contains(vrlKatalog, vrcFtp.ZmienKatalogUp().Cast<string>());
@@ -171,6 +171,7 @@ namespace FakturyZbiorcze.Tests
         [Fact]
         public void PobieranieWBackgroundWorkerze()
         {
+            SynchronizationContext.SetSynchronizationContext(null); // zdarzenia z puli wątków, bez czekania na kontekst testu
             NaSerwerze(vrcNazwa, new string('x', 5000));
             BackgroundWorker vrlWorker = new BackgroundWorker();
             RunWorkerCompletedEventArgs vrlWynik = null;
@@ -190,6 +191,7 @@ namespace FakturyZbiorcze.Tests
         [Fact]
         public void PobieranieAsynchroniczneZeZdarzeniem()
         {
+            SynchronizationContext.SetSynchronizationContext(null); // zdarzenia z puli wątków, bez czekania na kontekst testu
             NaSerwerze(vrcNazwa, "asynchronicznie");
             AsyncCompletedEventArgs vrlWynik = null;
             ManualResetEvent vrlKoniec = new ManualResetEvent(false);
@@ -213,6 +215,7 @@ namespace FakturyZbiorcze.Tests
         [Fact]
         public void WysylanieAsynchroniczneZeZdarzeniem()
         {
+            SynchronizationContext.SetSynchronizationContext(null); // zdarzenia z puli wątków, bez czekania na kontekst testu
             File.WriteAllText(vrcLokalny, "wysłany plik");
             UploadFileCompletedEventArgs vrlWynik = null;
             ManualResetEvent vrlKoniec = new ManualResetEvent(false);
