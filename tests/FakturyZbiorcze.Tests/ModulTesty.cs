@@ -19,11 +19,6 @@ namespace FakturyZbiorcze.Tests
     [Collection("Baza")]
     public class ModulTesty
     {
-        private static T Kontrolka<T>(Control vrpOkno, string vrpNazwa) where T : Control
-        {
-            return (T)vrpOkno.Controls.Find(vrpNazwa, true).Single();
-        }
-
         // Siatka modułu z dwiema kolumnami po 100.
         private static GridControl Siatka()
         {
@@ -54,9 +49,9 @@ namespace FakturyZbiorcze.Tests
             using (Frm_Warianty vrlKreator = new Frm_Warianty(vrlWariant))
             {
                 vrlKreator.Show();
-                Kontrolka<TextEdit>(vrlKreator, "txtNazwa").Text = "Wąski";
-                Kontrolka<SimpleButton>(vrlKreator, "btnZapisz").PerformClick();
-                Kontrolka<SimpleButton>(vrlKreator, "btnDomyslny").PerformClick();
+                Dialogi.Kontrolka<TextEdit>(vrlKreator, "txtNazwa").Text = "Wąski";
+                Dialogi.Kontrolka<SimpleButton>(vrlKreator, "btnZapisz").PerformClick();
+                Dialogi.Kontrolka<SimpleButton>(vrlKreator, "btnDomyslny").PerformClick();
             }
 
             GridControl vrlNowa = Siatka();
@@ -112,10 +107,10 @@ namespace FakturyZbiorcze.Tests
                 using (Frm_Ustawienia vrlOkno = new Frm_Ustawienia())
                 {
                     vrlOkno.Show();
-                    CheckEdit vrlPole = Kontrolka<CheckEdit>(vrlOkno, "chkPojFakt");
+                    CheckEdit vrlPole = Dialogi.Kontrolka<CheckEdit>(vrlOkno, "chkPojFakt");
                     Assert.Equal(!vrlWartosc, vrlPole.Checked);
                     vrlPole.Checked = vrlWartosc;
-                    Kontrolka<SimpleButton>(vrlOkno, "btnZapisz").PerformClick();
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnZapisz").PerformClick();
                 }
                 Assert.Equal(vrlWartosc.ToString(), PojFakt());
             }
@@ -132,10 +127,10 @@ namespace FakturyZbiorcze.Tests
             using (Dialogi.Odpowiadaj(o =>
             {
                 if (o != vrlOkno || vrlPokazanych >= 0) return false;
-                Kontrolka<TextEdit>(o, "txtNIP").Text = vrlOstatni["adr_NIP"].ToString();
-                Kontrolka<SimpleButton>(o, "btnSzukaj").PerformClick();
-                vrlPokazanych = ((GridView)Kontrolka<GridControl>(o, "grcKontrahenci").MainView).RowCount;
-                Kontrolka<SimpleButton>(o, "btnOK").PerformClick();
+                Dialogi.Kontrolka<TextEdit>(o, "txtNIP").Text = vrlOstatni["adr_NIP"].ToString();
+                Dialogi.Kontrolka<SimpleButton>(o, "btnSzukaj").PerformClick();
+                vrlPokazanych = ((GridView)Dialogi.Kontrolka<GridControl>(o, "grcKontrahenci").MainView).RowCount;
+                Dialogi.Kontrolka<SimpleButton>(o, "btnOK").PerformClick();
                 return true;
             }))
             {
@@ -147,8 +142,8 @@ namespace FakturyZbiorcze.Tests
             using (Dialogi.Odpowiadaj(o =>
             {
                 if (o != vrlOkno) return false;
-                vrlPokazanych = ((GridView)Kontrolka<GridControl>(o, "grcKontrahenci").MainView).RowCount;
-                Kontrolka<SimpleButton>(o, "btnAnuluj").PerformClick();
+                vrlPokazanych = ((GridView)Dialogi.Kontrolka<GridControl>(o, "grcKontrahenci").MainView).RowCount;
+                Dialogi.Kontrolka<SimpleButton>(o, "btnAnuluj").PerformClick();
                 return true;
             }))
             {

@@ -17,11 +17,6 @@ namespace FakturyZbiorcze.Tests
     [Collection("Baza")]
     public class StartTesty
     {
-        private static T Kontrolka<T>(Control vrpOkno, string vrpNazwa) where T : Control
-        {
-            return (T)vrpOkno.Controls.Find(vrpNazwa, true).Single();
-        }
-
         [Theory]
         [InlineData("FirmaGT", InsertSystem.SubiektGT)]
         [InlineData("FirmaNavireo", InsertSystem.Navireo)]
@@ -56,14 +51,14 @@ namespace FakturyZbiorcze.Tests
                 using (Frm_Start2 vrlOkno = new Frm_Start2(vrlPliki, vrlConfig, true, vrlNavireo, false, InsertSystem.SubiektNavireo))
                 {
                     vrlOkno.Show();
-                    Assert.Equal(new SqlConnectionStringBuilder(vrlNavireo).DataSource, Kontrolka<TextEdit>(vrlOkno, "txtSerwer").Text);
-                    Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
+                    Assert.Equal(new SqlConnectionStringBuilder(vrlNavireo).DataSource, Dialogi.Kontrolka<TextEdit>(vrlOkno, "txtSerwer").Text);
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
                     Assert.Equal("Nie wybrano bazy danych.", Dialogi.Komunikaty.Last());
-                    Kontrolka<SimpleButton>(vrlOkno, "btnPolacz").PerformClick();
-                    LookUpEdit vrlBazy = Kontrolka<LookUpEdit>(vrlOkno, "lueBaza");
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnPolacz").PerformClick();
+                    LookUpEdit vrlBazy = Dialogi.Kontrolka<LookUpEdit>(vrlOkno, "lueBaza");
                     Assert.Equal(new[] { "FirmaGT", "FirmaNavireo" }, vrlBazy.Items.Cast<string>().OrderBy(b => b));
                     Assert.Equal("FirmaNavireo", vrlBazy.EditValue); // baza z ciągu połączenia
-                    Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
                     Assert.Equal(DialogResult.OK, vrlOkno.DialogResult);
                 }
 
@@ -137,15 +132,15 @@ namespace FakturyZbiorcze.Tests
                 using (Frm_Logowanie vrlOkno = new Frm_Logowanie(true))
                 {
                     vrlOkno.Show();
-                    LookUpEdit vrlOperator = Kontrolka<LookUpEdit>(vrlOkno, "lueOperator");
+                    LookUpEdit vrlOperator = Dialogi.Kontrolka<LookUpEdit>(vrlOkno, "lueOperator");
                     Assert.Equal(new[] { "Kasia", "Szef" }, vrlOperator.Items.Cast<string>().OrderBy(o => o));
                     vrlOperator.EditValue = 2;
-                    Kontrolka<TextEdit>(vrlOkno, "txtHaslo").Text = "zle";
-                    Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
+                    Dialogi.Kontrolka<TextEdit>(vrlOkno, "txtHaslo").Text = "zle";
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
                     Assert.Equal("Nieprawidłowe hasło.", Dialogi.Komunikaty.Last());
                     Assert.Equal(DialogResult.None, vrlOkno.DialogResult);
-                    Kontrolka<TextEdit>(vrlOkno, "txtHaslo").Text = "kasia1";
-                    Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
+                    Dialogi.Kontrolka<TextEdit>(vrlOkno, "txtHaslo").Text = "kasia1";
+                    Dialogi.Kontrolka<SimpleButton>(vrlOkno, "btnOK").PerformClick();
                     Assert.Equal(DialogResult.OK, vrlOkno.DialogResult);
                 }
                 Assert.Equal(2, Cl_Wspolna.vrsUzytkownikId);

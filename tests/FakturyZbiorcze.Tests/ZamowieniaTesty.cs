@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -50,8 +49,8 @@ namespace FakturyZbiorcze.Tests
             Dialogi.Komunikaty.Clear();
             vrcGlowna = new Frm_GlownaZaLogowaniem();
             vrcGlowna.Show();
-            Pole<DevExpress.XtraNavBar.NavBarItem>(vrcGlowna, "nviListaZamowien").Links[0].PerformClick();
-            vrcModul = (UC_Zamowienia)Pole<PanelControl>(vrcGlowna, "frmPanel").Controls[0];
+            Dialogi.Pole<DevExpress.XtraNavBar.NavBarItem>(vrcGlowna, "nviListaZamowien").Links[0].PerformClick();
+            vrcModul = (UC_Zamowienia)Dialogi.Pole<PanelControl>(vrcGlowna, "frmPanel").Controls[0];
             Zaladowane();
         }
 
@@ -61,18 +60,7 @@ namespace FakturyZbiorcze.Tests
             vrcSerwer.Dispose();
         }
 
-        private static T Pole<T>(object vrpObiekt, string vrpNazwa)
-        {
-            for (Type vrlTyp = vrpObiekt.GetType(); vrlTyp != null; vrlTyp = vrlTyp.BaseType)
-            {
-                FieldInfo vrlPole = vrlTyp.GetField(vrpNazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (vrlPole != null)
-                    return (T)vrlPole.GetValue(vrpObiekt);
-            }
-            throw new MissingFieldException(vrpNazwa);
-        }
-
-        private T Kontrolka<T>(string vrpNazwa) { return Pole<T>(vrcModul, vrpNazwa); }
+        private T Kontrolka<T>(string vrpNazwa) { return Dialogi.Pole<T>(vrcModul, vrpNazwa); }
 
         private void Zaladowane()
         {
@@ -191,9 +179,9 @@ namespace FakturyZbiorcze.Tests
             using (Dialogi.Odpowiadaj(o =>
             {
                 if (!(o is Frm_KontrahentWybor)) return false;
-                GridView vrlWidok = Pole<GridView>(o, "grvKontrahenci");
+                GridView vrlWidok = Dialogi.Pole<GridView>(o, "grvKontrahenci");
                 vrlWidok.FocusedRowHandle = Enumerable.Range(0, vrlWidok.RowCount).First(i => (int)vrlWidok.GetRowCellValue(i, "kh_Id") == 4);
-                Pole<SimpleButton>(o, "btnOK").PerformClick();
+                Dialogi.Pole<SimpleButton>(o, "btnOK").PerformClick();
                 return true;
             }))
                 Kontrolka<SimpleButton>("btnKontrahent").PerformClick();
@@ -231,14 +219,14 @@ namespace FakturyZbiorcze.Tests
         public void OdswiezIEksportZGlownegoPaskaDzialajaNaModule()
         {
             SerwerSql.Zapytanie("UPDATE dok__Dokument SET dok_Status = 7 WHERE dok_Id = 6");
-            Pole<BarButtonItem>(vrcGlowna, "tbbOdswiez").PerformClick();
+            Dialogi.Pole<BarButtonItem>(vrcGlowna, "tbbOdswiez").PerformClick();
             Zaladowane();
             Assert.Equal(new[] { 1, 2, 3, 5, 7 }, Lista());
             Assert.Contains("Rekordów: 5", Paski());
 
             bool vrlPodglad = false;
             using (Dialogi.Odpowiadaj(o => { if (!(o is PrintPreviewDialog)) return false; vrlPodglad = true; o.Close(); return true; }))
-                Pole<BarButtonItem>(vrcGlowna, "tbbEksport").PerformClick();
+                Dialogi.Pole<BarButtonItem>(vrcGlowna, "tbbEksport").PerformClick();
             Assert.True(vrlPodglad);
         }
 

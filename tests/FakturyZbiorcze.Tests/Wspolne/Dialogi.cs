@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -43,6 +44,23 @@ namespace FakturyZbiorcze.Tests
                 vrlPrzycisk.PerformClick();
                 return true;
             });
+        }
+
+        public static T Kontrolka<T>(Control vrpOkno, string vrpNazwa) where T : Control
+        {
+            return (T)vrpOkno.Controls.Find(vrpNazwa, true).Single();
+        }
+
+        /// <summary>Pole (także prywatne, także klasy bazowej) obiektu, np. składnik paska albo nawigacji.</summary>
+        public static T Pole<T>(object vrpObiekt, string vrpNazwa)
+        {
+            for (Type vrlTyp = vrpObiekt.GetType(); vrlTyp != null; vrlTyp = vrlTyp.BaseType)
+            {
+                FieldInfo vrlPole = vrlTyp.GetField(vrpNazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (vrlPole != null)
+                    return (T)vrlPole.GetValue(vrpObiekt);
+            }
+            throw new MissingFieldException(vrpNazwa);
         }
 
         public static IEnumerable<Button> Przyciski(Control vrpRodzic)
