@@ -147,6 +147,7 @@ namespace elmeTia
             this.Name = "Frm_Start2";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Frm_Start2";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_Start2_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

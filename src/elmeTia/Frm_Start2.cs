@@ -183,10 +183,15 @@ namespace elmeTia
                 Cl_Wspolna.Blad(ex.Message);
                 return;
             }
-            if (vrcRestartProgramu)
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void Frm_Start2_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Restart dopiero po zamknięciu okna: wywołany w jego pętli modalnej, pod Mono kończyłby
+            // tylko tę pętlę, a pierwsza kopia programu nie kończyłaby się.
+            if (vrcRestartProgramu && DialogResult == DialogResult.OK)
                 Application.Restart();
-            else
-                this.DialogResult = DialogResult.OK;
         }
 
         #endregion Zdarzenia kontrolek
