@@ -225,7 +225,8 @@ namespace FakturyZbiorcze.Tests
             Assert.Contains("Rekordów: 5", Paski());
 
             bool vrlPodglad = false;
-            using (Dialogi.Odpowiadaj(o => { if (!(o is PrintPreviewDialog)) return false; vrlPodglad = true; o.Close(); return true; }))
+            // Bez drukarki Mono pokazuje przy podglądzie jeszcze własny komunikat: zamykane jest każde okno.
+            using (Dialogi.Odpowiadaj(o => { vrlPodglad |= o is PrintPreviewDialog; o.Close(); return true; }))
                 Dialogi.Pole<BarButtonItem>(vrcGlowna, "tbbEksport").PerformClick();
             Assert.True(vrlPodglad);
         }
