@@ -148,7 +148,7 @@ namespace InsERT
                     string vrlNrPelny = (vrlD.Typ == 2 ? "FS " : "ZK ") + vrlNr + "/" + DateTime.Now.Year;
                     vrlD.Id = Convert.ToInt32(Sesja.Skalar(vrlPolaczenie, "INSERT INTO dok__Dokument (dok_Typ, dok_MagId, dok_Nr, dok_NrPelny, dok_NrPelnyOryg, dok_DataWyst, dok_TerminRealizacji, dok_PlatnikId, dok_OdbiorcaId, dok_WartNetto, dok_WartVat, dok_WartBrutto, dok_Waluta, dok_WalutaKurs, dok_Status, dok_Uwagi) " +
                         "VALUES (@typ, @mag, @nr, @nrPelny, '', @data, @data, @kh, @kh, @netto, @vat, @brutto, @waluta, @kurs, @status, @uwagi); SELECT SCOPE_IDENTITY()",
-                        vrlNaglowek.Concat(new object[] { "@typ", vrlD.Typ, "@mag", vrlD.MagId, "@nr", vrlNr, "@nrPelny", vrlNrPelny, "@data", DateTime.Now }).ToArray()));
+                        vrlNaglowek.Concat(new object[] { "@typ", vrlD.Typ, "@mag", vrlD.MagId, "@nr", vrlNr, "@nrPelny", vrlNrPelny, "@data", DateTime.Today }).ToArray()));
                     vrlD.Numer = vrlNr;
                     vrlD.NrPelny = vrlNrPelny;
                 }

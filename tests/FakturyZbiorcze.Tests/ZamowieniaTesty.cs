@@ -254,11 +254,12 @@ namespace FakturyZbiorcze.Tests
             Assert.Equal(DBNull.Value, vrlFaktury.Rows[0]["dok_PlatnikId"]);
             Assert.Equal("ZK 1/2026; ZK 2/2026", vrlFaktury.Rows[0]["dok_Uwagi"]);
             Assert.Equal(3, Pozycje(vrlFaktury.Rows[0]["dok_Id"]));
-            Assert.Equal(new[] { 3, 5, 6, 7 }, Lista().Where(i => i <= 8));
             Assert.Contains(Dialogi.Komunikaty, k => k.Contains("Realizacja zamówień została zakończona"));
 
-            DataTable vrlZk = SerwerSql.Zapytanie("SELECT ob_TowId, ob_Ilosc, ob_CenaBrutto FROM dok_Pozycja p JOIN dok__Dokument d ON d.dok_Id = p.ob_DokHanId WHERE d.dok_Typ = 16 AND d.dok_Id > 8");
+            DataTable vrlZk = SerwerSql.Zapytanie("SELECT ob_TowId, ob_Ilosc, ob_CenaBrutto, ob_DokHanId FROM dok_Pozycja p JOIN dok__Dokument d ON d.dok_Id = p.ob_DokHanId WHERE d.dok_Typ = 16 AND d.dok_Id > 8");
             Assert.Equal(1, vrlZk.Rows.Count);
+            // Wyrównujące ZK (z dzisiejszą datą) widać na liście odświeżonej po realizacji.
+            Assert.Equal(new[] { 3, 5, 6, 7, Convert.ToInt32(vrlZk.Rows[0]["ob_DokHanId"]) }, Lista());
             Assert.Equal(2, Convert.ToInt32(vrlZk.Rows[0]["ob_TowId"]));
             Assert.Equal(2m, Convert.ToDecimal(vrlZk.Rows[0]["ob_Ilosc"]));
             Assert.Equal(55.35m, Convert.ToDecimal(vrlZk.Rows[0]["ob_CenaBrutto"]));
