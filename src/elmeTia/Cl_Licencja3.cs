@@ -108,7 +108,7 @@ namespace elmeTia
             if (vrpStart)
                 Cl_Wspolna.Komunikat("Plik licencji został wczytany.");
             if (vrpRestart)
-                Application.Restart();
+                Cl_Wspolna.RestartProgramu();
         }
     }
 }

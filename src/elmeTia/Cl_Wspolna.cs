@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
@@ -138,6 +139,21 @@ namespace elmeTia
             {
                 frmPodmiot.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Zamyka otwarte okna modalne i uruchamia program ponownie, gdy się zakończy (po Application.Exit).
+        /// Application.Restart wywołany w pętli modalnej kończyłby pod Mono tylko tę pętlę, a pierwsza kopia
+        /// programu nie kończyłaby się.
+        /// </summary>
+        public static void RestartProgramu()
+        {
+            EventHandler vrlRestart = null;
+            vrlRestart = delegate { Application.ApplicationExit -= vrlRestart; Application.Restart(); };
+            Application.ApplicationExit += vrlRestart;
+            foreach (Form vrlOkno in Application.OpenForms.Cast<Form>().ToList()) // zamknięcie zmienia listę
+                if (vrlOkno.Modal && vrlOkno.Visible)
+                    vrlOkno.DialogResult = DialogResult.Cancel;
         }
 
 		public static void WczytajPodmiotLicencje()

@@ -101,7 +101,7 @@ namespace elmeTia
             string vrlPlik = Path.Combine(Cl_Wspolna.SciezkaPobierz(), vrcPlikConfig); // ścieżka bezwzględna zostaje bez zmian
             XmlDocument vrlConfig = new XmlDocument();
             vrlConfig.Load(vrlPlik);
-            ((XmlElement)vrlConfig.SelectSingleNode("/configuration/connectionStrings/add[contains(@name,'elmeTiaConnectionString')]")).SetAttribute("connectionString", vrpCiagPolaczenia);
+            vrlConfig.SelectSingleNode("/configuration/applicationSettings/*/setting[@name='elmeTiaConnectionString']/value").InnerText = vrpCiagPolaczenia;
             vrlConfig.SelectSingleNode("/configuration/applicationSettings/*/setting[@name='Start']/value").InnerText = "False";
             vrlConfig.Save(vrlPlik);
         }
@@ -188,10 +188,8 @@ namespace elmeTia
 
         private void Frm_Start2_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Restart dopiero po zamknięciu okna: wywołany w jego pętli modalnej, pod Mono kończyłby
-            // tylko tę pętlę, a pierwsza kopia programu nie kończyłaby się.
             if (vrcRestartProgramu && DialogResult == DialogResult.OK)
-                Application.Restart();
+                Cl_Wspolna.RestartProgramu();
         }
 
         #endregion Zdarzenia kontrolek

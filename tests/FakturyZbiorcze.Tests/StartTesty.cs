@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -35,8 +34,9 @@ namespace FakturyZbiorcze.Tests
         [Fact]
         public void WyborBazyZapisujeConfigIInstalujeProcedury()
         {
-            string vrlConfig = Path.Combine(Path.GetTempPath(), "fz-" + Guid.NewGuid().ToString("N") + ".config");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FakturyZbiorcze.exe.config"), vrlConfig);
+            string vrlConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FakturyZbiorcze.exe.config");
+            string vrlKopia = Path.Combine(Path.GetTempPath(), "fz-" + Guid.NewGuid().ToString("N") + ".config");
+            File.Copy(vrlConfig, vrlKopia);
             string vrlNavireo = SerwerSql.CiagPolaczenia("FirmaNavireo");
             using (SqlConnection vrlPolaczenie = new SqlConnection(vrlNavireo))
             {
@@ -62,11 +62,13 @@ namespace FakturyZbiorcze.Tests
                     Assert.Equal(DialogResult.OK, vrlOkno.DialogResult);
                 }
 
-                Configuration vrlOdczyt = ConfigurationManager.OpenMappedExeConfiguration(
-                    new ExeConfigurationFileMap { ExeConfigFilename = vrlConfig }, ConfigurationUserLevel.None);
-                Assert.Equal(vrlNavireo, vrlOdczyt.ConnectionStrings.ConnectionStrings["FakturyZbiorcze.Properties.Settings.elmeTiaConnectionString"].ConnectionString);
-                ClientSettingsSection vrlUstawienia = (ClientSettingsSection)vrlOdczyt.GetSectionGroup("applicationSettings").Sections["FakturyZbiorcze.Properties.Settings"];
-                Assert.Equal("False", vrlUstawienia.Settings.Get("Start").Value.ValueXml.InnerText);
+                // Program uruchomiony ponownie (w nowej domenie) czyta swój plik konfiguracji: bez Start,
+                // więc sprawdza licencję, a jej odmowę użytkownik zamyka.
+                AppDomain vrlDomena = AppDomain.CreateDomain("Restart", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+                vrlDomena.DoCallBack(ProgramPoRestarcie);
+                Assert.Equal(vrlNavireo, vrlDomena.GetData("vrsCiagPolaczenia"));
+                Assert.Equal("Brak pliku licencji programu.", vrlDomena.GetData("Komunikat"));
+                AppDomain.Unload(vrlDomena);
                 using (SqlConnection vrlPolaczenie = new SqlConnection(vrlNavireo))
                 using (SqlCommand vrlPolecenie = new SqlCommand("zzs_faz_slMagazyn", vrlPolaczenie) { CommandType = CommandType.StoredProcedure })
                 {
@@ -77,8 +79,18 @@ namespace FakturyZbiorcze.Tests
             }
             finally
             {
-                File.Delete(vrlConfig);
+                File.Copy(vrlKopia, vrlConfig, true);
+                File.Delete(vrlKopia);
             }
+        }
+
+        private static void ProgramPoRestarcie()
+        {
+            using (Dialogi.Komunikat(DialogResult.Yes))
+            using (Dialogi.Odpowiadaj(f => f is Frm_Podlaczenie && f.BeginInvoke(new Action(f.Close)) != null))
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FakturyZbiorcze.exe"));
+            AppDomain.CurrentDomain.SetData("vrsCiagPolaczenia", Cl_Wspolna.vrsCiagPolaczenia);
+            AppDomain.CurrentDomain.SetData("Komunikat", Dialogi.Komunikaty.First());
         }
 
         // Weryfikacja licencji z pliku; odmowę użytkownik potwierdza, a okno Frm_Podlaczenie zamyka.

@@ -20,7 +20,6 @@ namespace FakturyZbiorcze.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=127.0.0.1,14330;Initial Catalog=FirmaGT;Persist Security Info=True;User ID=sa;Password=Sfera.2024")]
         public string elmeTiaConnectionString {
             get {
