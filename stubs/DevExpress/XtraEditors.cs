@@ -26,7 +26,9 @@ namespace DevExpress.XtraEditors
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            Label etykieta = new Label { Name = "Tekst", Text = vrpTekst ?? "", AutoSize = true, MaximumSize = new Size(460, 0), Location = new Point(12, 12) };
+            // A long text wraps at 460 and the label grows to show all of it.
+            Label etykieta = new Label { Name = "Tekst", Text = vrpTekst ?? "", Location = new Point(12, 12) };
+            etykieta.Size = etykieta.GetPreferredSize(new Size(460, 0));
             Controls.Add(etykieta);
             DialogResult[] wyniki;
             switch (vrpPrzyciski)
@@ -38,7 +40,7 @@ namespace DevExpress.XtraEditors
                 case MessageBoxButtons.AbortRetryIgnore: wyniki = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
                 default: wyniki = new[] { DialogResult.OK }; break;
             }
-            Size rozmiar = etykieta.GetPreferredSize(Size.Empty);
+            Size rozmiar = etykieta.Size;
             int szerokosc = Math.Max(rozmiar.Width + 24, wyniki.Length * 86 + 16), gora = rozmiar.Height + 28;
             ClientSize = new Size(szerokosc, gora + 38);
             for (int i = 0; i < wyniki.Length; i++)

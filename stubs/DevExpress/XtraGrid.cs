@@ -181,11 +181,14 @@ namespace DevExpress.XtraGrid
 {
     /// <summary>
     /// The hosted DataGridView; a tick reports Zaznaczono: NotifyCurrentCellDirty(true), or a click on
-    /// a check box cell that did not call it (Mono's check box cell toggles without it).
+    /// a check box cell that did not call it (Mono's check box cell toggles without it). A width the
+    /// user drags goes back to the GridColumn; a header dropped on another header takes its place
+    /// (Mono's DataGridView does not move columns itself).
     /// </summary>
     internal class Siatka : DataGridView
     {
         private bool vrcZgloszono;
+        private GridColumn vrcPrzenoszona;
         internal event EventHandler Zaznaczono;
 
         public override void NotifyCurrentCellDirty(bool dirty)
@@ -201,6 +204,38 @@ namespace DevExpress.XtraGrid
             base.OnCellContentClick(e);
             if (!vrcZgloszono && CurrentCell is DataGridViewCheckBoxCell && !CurrentCell.ReadOnly) Zaznaczono?.Invoke(this, EventArgs.Empty);
             vrcZgloszono = false;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            HitTestInfo traf = HitTest(e.X, e.Y);
+            vrcPrzenoszona = traf.Type == DataGridViewHitTestType.ColumnHeader ? Columns[traf.ColumnIndex].Tag as GridColumn : null;
+        }
+
+        /// <summary>A header released on another header was dragged, not clicked: no sorting.</summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (vrcPrzenoszona == null || vrcPrzenoszona == Columns[e.ColumnIndex].Tag) base.OnColumnHeaderMouseClick(e);
+        }
+
+        /// <summary>Also ends a resize begun on a header border, so it moves no column.</summary>
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            GridColumn kolumna = e.Column.Tag as GridColumn;
+            if (kolumna != null) kolumna.vrcSzerokosc = e.Column.Width;
+            vrcPrzenoszona = null;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            HitTestInfo traf = HitTest(e.X, e.Y);
+            GridColumn kolumna = vrcPrzenoszona;
+            vrcPrzenoszona = null;
+            if (kolumna != null && traf.Type == DataGridViewHitTestType.ColumnHeader && Columns[traf.ColumnIndex].Tag != kolumna)
+                kolumna.View.Przesun(kolumna, traf.ColumnIndex);
         }
     }
 }
@@ -245,6 +280,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal void Zmiana() { if (!vrcWstrzymaj) GridControl?.Przebuduj(); }
+
+        /// <summary>Puts a visible column at this place among the visible ones.</summary>
+        internal void Przesun(GridColumn vrpKolumna, int vrpMiejsce)
+        {
+            List<GridColumn> kolumny = KolumnyWidoczne();
+            kolumny.Remove(vrpKolumna);
+            kolumny.Insert(vrpMiejsce, vrpKolumna);
+            for (int i = 0; i < kolumny.Count; i++) kolumny[i].vrcIndeks = i;
+            Zmiana();
+        }
 
         internal void Wypelnij(PropertyDescriptorCollection vrpPola)
         {
@@ -345,7 +390,7 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumn : Component
     {
         private string vrcTytul, vrcPole = "";
-        private int vrcIndeks = -1, vrcSzerokosc = 75;
+        internal int vrcIndeks = -1, vrcSzerokosc = 75;
         private RepositoryItem vrcEdytor;
 
         public GridColumn() { OptionsColumn = new OptionsColumn { vrcKolumna = this }; }

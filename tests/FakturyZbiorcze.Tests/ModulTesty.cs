@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -37,6 +38,20 @@ namespace FakturyZbiorcze.Tests
             return ((GridView)vrpGrid.MainView).Columns[vrpNr];
         }
 
+        // Kolumny siatki na ekranie po kolei: nagłówek i szerokość.
+        private static string[] Uklad(GridControl vrpGrid)
+        {
+            return ((DataGridView)vrpGrid.Controls[0]).Columns.Cast<DataGridViewColumn>().OrderBy(k => k.DisplayIndex).Select(k => k.HeaderText + " " + k.Width).ToArray();
+        }
+
+        // Przeciąga myszą w nagłówkach siatki od x do x, jak użytkownik (zdarzenia w kolejności Mono).
+        private static void Przeciagnij(GridControl vrpGrid, int vrpOd, int vrpDo)
+        {
+            foreach (Tuple<string, int> vrlKrok in new[] { Tuple.Create("OnMouseDown", vrpOd), Tuple.Create("OnMouseMove", vrpDo), Tuple.Create("OnMouseClick", vrpDo), Tuple.Create("OnMouseUp", vrpDo) })
+                typeof(Control).GetMethod(vrlKrok.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(vrpGrid.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, vrlKrok.Item2, 5, 0) });
+        }
+
         [Fact]
         public void WariantZapisanyWKreatorzeIDomyslnyWracaPrzyZaladowaniu()
         {
@@ -44,12 +59,15 @@ namespace FakturyZbiorcze.Tests
             Cl_Wariant vrlWariant = new Cl_Wariant(901, 1);
             vrlWariant.Zaladuj(vrlGrid);
             Assert.Equal("", vrlWariant.Nazwa);
-            Kolumna(vrlGrid, 0).Width = 150;
-            Kolumna(vrlGrid, 1).Visible = false;
+            // Użytkownik poszerza "a" o 50, ciągnąc krawędź nagłówka, i przeciąga nagłówek "b" na "a".
+            DataGridView vrlSiatka = (DataGridView)vrlGrid.Controls[0];
+            int vrlKrawedz = vrlSiatka.GetColumnDisplayRectangle(0, false).Right - 2;
+            Przeciagnij(vrlGrid, vrlKrawedz, vrlKrawedz + 50);
+            Przeciagnij(vrlGrid, vrlSiatka.GetColumnDisplayRectangle(1, false).X + 20, 20);
             using (Frm_Warianty vrlKreator = new Frm_Warianty(vrlWariant))
             {
                 vrlKreator.Show();
-                Dialogi.Kontrolka<TextEdit>(vrlKreator, "txtNazwa").Text = "Wąski";
+                Dialogi.Kontrolka<TextEdit>(vrlKreator, "txtNazwa").Text = "Szeroki";
                 Dialogi.Kontrolka<SimpleButton>(vrlKreator, "btnZapisz").PerformClick();
                 Dialogi.Kontrolka<SimpleButton>(vrlKreator, "btnDomyslny").PerformClick();
             }
@@ -57,13 +75,12 @@ namespace FakturyZbiorcze.Tests
             GridControl vrlNowa = Siatka();
             Cl_Wariant vrlNowy = new Cl_Wariant(901, 1);
             vrlNowy.Zaladuj(vrlNowa);
-            Assert.Equal("Wąski", vrlNowy.Nazwa);
-            Assert.Equal(150, Kolumna(vrlNowa, 0).Width);
-            Assert.False(Kolumna(vrlNowa, 1).Visible);
+            Assert.Equal("Szeroki", vrlNowy.Nazwa);
+            Assert.Equal(new[] { "b 100", "a 150" }, Uklad(vrlNowa));
             // Inny użytkownik ma własne warianty.
             GridControl vrlObca = Siatka();
             new Cl_Wariant(901, 2).Zaladuj(vrlObca);
-            Assert.Equal(100, Kolumna(vrlObca, 0).Width);
+            Assert.Equal(new[] { "a 100", "b 100" }, Uklad(vrlObca));
         }
 
         [Fact]

@@ -30,7 +30,8 @@ namespace FakturyZbiorcze.Tests
         }
 
         /// <summary>
-        /// Odpowiada na komunikaty (XtraMessageBox) przyciskiem o danym wyniku i zapamiętuje ich treść.
+        /// Odpowiada na komunikaty (XtraMessageBox) przyciskiem o danym wyniku i zapamiętuje ich treść;
+        /// etykieta niższa niż jej tekst zapisuje się jako "(ucięty)".
         /// </summary>
         public static IDisposable Komunikat(DialogResult vrpOdpowiedz)
         {
@@ -40,7 +41,8 @@ namespace FakturyZbiorcze.Tests
                     ?? Przyciski(vrlOkno).FirstOrDefault(p => p.DialogResult != DialogResult.None);
                 if (!(vrlOkno is DevExpress.XtraEditors.XtraMessageBoxForm) || vrlPrzycisk == null)
                     return false;
-                Komunikaty.Add(string.Join(" ", vrlOkno.Controls.Cast<Control>().OfType<Label>().Select(l => l.Text)));
+                Komunikaty.Add(string.Join(" ", vrlOkno.Controls.Cast<Control>().OfType<Label>()
+                    .Select(l => l.Height < l.GetPreferredSize(new System.Drawing.Size(l.Width, 0)).Height ? "(ucięty)" : l.Text)));
                 vrlPrzycisk.PerformClick();
                 return true;
             });
