@@ -160,6 +160,14 @@ namespace DevExpress.XtraGrid
                     }
                     e.HasMorePages = nastepny < wiersze.Count;
                 };
+                // Mono's preview only writes "do print here" for its print button (the first of its ToolBar): print to the default printer.
+                foreach (ToolBar pasek in podglad.Controls.OfType<ToolBar>())
+                    pasek.ButtonClick += (s, e) =>
+                    {
+                        if (e.Button != pasek.Buttons[0]) return;
+                        dokument.PrintController = new StandardPrintController();
+                        dokument.Print();
+                    };
                 podglad.ShowDialog();
             }
         }
@@ -167,12 +175,14 @@ namespace DevExpress.XtraGrid
         private static void Rysuj(Graphics vrpGrafika, List<GridColumn> vrpKolumny, Func<GridColumn, string> vrpTekst, Font vrpCzcionka, Rectangle vrpObszar, float vrpSuma, float vrpY)
         {
             float x = vrpObszar.Left;
-            foreach (GridColumn kolumna in vrpKolumny)
-            {
-                float szerokosc = vrpObszar.Width * kolumna.Width / vrpSuma;
-                vrpGrafika.DrawString(vrpTekst(kolumna), vrpCzcionka, Brushes.Black, new RectangleF(x, vrpY, szerokosc - 2, vrpCzcionka.Height));
-                x += szerokosc;
-            }
+            // Mono's printer output loses clipped text: one whole line per cell, the wrapped rest left out, instead of a clip.
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoClip | StringFormatFlags.LineLimit))
+                foreach (GridColumn kolumna in vrpKolumny)
+                {
+                    float szerokosc = vrpObszar.Width * kolumna.Width / vrpSuma;
+                    vrpGrafika.DrawString(vrpTekst(kolumna), vrpCzcionka, Brushes.Black, new RectangleF(x, vrpY, szerokosc - 2, vrpCzcionka.GetHeight(vrpGrafika) + 4), format);
+                    x += szerokosc;
+                }
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -158,6 +160,22 @@ namespace FakturyZbiorcze.Tests
             vrlPojFakt.Zapisz();
         }
 
+        /// <summary>Liczba wierszy tekstu na stronie wydruku pod kreską, która kończy nagłówek.</summary>
+        private static int WierszeTekstu(Bitmap vrpStrona)
+        {
+            Func<int, int> vrlTusz = y => Enumerable.Range(0, vrpStrona.Width).Count(x => vrpStrona.GetPixel(x, y).R < 128);
+            int vrlWiersze = 0;
+            bool vrlPoprzedni = true;
+            for (int y = Enumerable.Range(0, vrpStrona.Height).First(w => vrlTusz(w) > vrpStrona.Width / 2) + 1; y < vrpStrona.Height; y++)
+            {
+                bool vrlTekst = vrlTusz(y) > 0;
+                if (vrlTekst && !vrlPoprzedni)
+                    vrlWiersze++;
+                vrlPoprzedni = vrlTekst;
+            }
+            return vrlWiersze;
+        }
+
         [Fact]
         public void ListaLadujeSieOdNajstarszegoZamowieniaZeWszystkichMagazynow()
         {
@@ -224,11 +242,23 @@ namespace FakturyZbiorcze.Tests
             Assert.Equal(new[] { 1, 2, 3, 5, 7 }, Lista());
             Assert.Contains("Rekordów: 5", Paski());
 
-            bool vrlPodglad = false;
-            // Bez drukarki Mono pokazuje przy podglądzie jeszcze własny komunikat: zamykane jest każde okno.
-            using (Dialogi.Odpowiadaj(o => { vrlPodglad |= o is PrintPreviewDialog; o.Close(); return true; }))
+            // Podgląd Mono rysuje strony (pole page_infos) przy pierwszym malowaniu; drukarką jest zastępca z tests/drukarka.
+            // Inne okno, np. komunikat Mono o braku drukarki, też jest zamykane, żeby test bez strony kończył się błędem.
+            PreviewPageInfo[] vrlStrony = null;
+            int vrlWierszeStrony = 0;
+            using (Dialogi.Odpowiadaj(o =>
+            {
+                PrintPreviewDialog vrlPodglad = o as PrintPreviewDialog;
+                if (vrlPodglad != null && (vrlStrony = Dialogi.Pole<PreviewPageInfo[]>(vrlPodglad.PrintPreviewControl, "page_infos")) == null)
+                    return false;
+                if (vrlPodglad != null && vrlStrony.Length > 0)
+                    vrlWierszeStrony = WierszeTekstu((Bitmap)vrlStrony[0].Image);
+                o.Close();
+                return true;
+            }))
                 Dialogi.Pole<BarButtonItem>(vrcGlowna, "tbbEksport").PerformClick();
-            Assert.True(vrlPodglad);
+            Assert.Equal(1, vrlStrony.Length);
+            Assert.Equal(Lista().Length, vrlWierszeStrony);
         }
 
         [Fact]
