@@ -146,16 +146,18 @@ namespace DevExpress.XtraGrid
                 {
                     Rectangle obszar = e.MarginBounds;
                     float suma = Math.Max(1, kolumny.Sum(k => k.Width)), wysokosc = Font.GetHeight(e.Graphics) + 4, y = obszar.Top;
+                    // Mono's printer output takes text places and sizes in points, lines in hundredths of an inch: text is scaled by 72/100 there.
+                    float skala = dokument.PrintController.IsPreview ? 1 : 72f / 100;
                     using (Font pogrubiona = new Font(Font, FontStyle.Bold))
                     {
-                        Rysuj(e.Graphics, kolumny, k => k.Napis, pogrubiona, obszar, suma, y);
+                        Rysuj(e.Graphics, kolumny, k => k.Napis, pogrubiona, obszar, suma, y, skala);
                     }
                     y += wysokosc;
                     e.Graphics.DrawLine(Pens.Black, obszar.Left, y - 2, obszar.Right, y - 2);
                     while (nastepny < wiersze.Count && y + wysokosc <= obszar.Bottom)
                     {
                         object wiersz = wiersze[nastepny++];
-                        Rysuj(e.Graphics, kolumny, k => Tekst(k, wiersz), Font, obszar, suma, y);
+                        Rysuj(e.Graphics, kolumny, k => Tekst(k, wiersz), Font, obszar, suma, y, skala);
                         y += wysokosc;
                     }
                     e.HasMorePages = nastepny < wiersze.Count;
@@ -172,9 +174,10 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        private static void Rysuj(Graphics vrpGrafika, List<GridColumn> vrpKolumny, Func<GridColumn, string> vrpTekst, Font vrpCzcionka, Rectangle vrpObszar, float vrpSuma, float vrpY)
+        private static void Rysuj(Graphics vrpGrafika, List<GridColumn> vrpKolumny, Func<GridColumn, string> vrpTekst, Font vrpCzcionka, Rectangle vrpObszar, float vrpSuma, float vrpY, float vrpSkala)
         {
             float x = vrpObszar.Left;
+            vrpGrafika.ScaleTransform(vrpSkala, vrpSkala);
             // Mono's printer output loses clipped text: one whole line per cell, the wrapped rest left out, instead of a clip.
             using (StringFormat format = new StringFormat(StringFormatFlags.NoClip | StringFormatFlags.LineLimit))
                 foreach (GridColumn kolumna in vrpKolumny)
@@ -183,6 +186,7 @@ namespace DevExpress.XtraGrid
                     vrpGrafika.DrawString(vrpTekst(kolumna), vrpCzcionka, Brushes.Black, new RectangleF(x, vrpY, szerokosc - 2, vrpCzcionka.GetHeight(vrpGrafika) + 4), format);
                     x += szerokosc;
                 }
+            vrpGrafika.ResetTransform();
         }
     }
 }

@@ -2,14 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using elmeTia;
 using elmeTia.Administracja;
@@ -244,6 +248,7 @@ namespace FakturyZbiorcze.Tests
 
             // Podgląd Mono rysuje strony (pole page_infos) przy pierwszym malowaniu; drukarką jest zastępca z tests/drukarka.
             // Inne okno, np. komunikat Mono o braku drukarki, też jest zamykane, żeby test bez strony kończył się błędem.
+            DateTime vrlStart = DateTime.Now;
             PreviewPageInfo[] vrlStrony = null;
             int vrlWierszeStrony = 0;
             using (Dialogi.Odpowiadaj(o =>
@@ -253,12 +258,45 @@ namespace FakturyZbiorcze.Tests
                     return false;
                 if (vrlPodglad != null && vrlStrony.Length > 0)
                     vrlWierszeStrony = WierszeTekstu((Bitmap)vrlStrony[0].Image);
+                // Przycisk drukowania (pierwszy na pasku podglądu) drukuje stronę do PDF w ~/PDF.
+                ToolBar vrlPasek = o.Controls.OfType<ToolBar>().FirstOrDefault();
+                if (vrlPasek != null)
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vrlPasek, new object[] { new ToolBarButtonClickEventArgs(vrlPasek.Buttons[0]) });
                 o.Close();
                 return true;
             }))
                 Dialogi.Pole<BarButtonItem>(vrcGlowna, "tbbEksport").PerformClick();
             Assert.Equal(1, vrlStrony.Length);
             Assert.Equal(Lista().Length, vrlWierszeStrony);
+
+            // Na wydrukowanej stronie są wszystkie kolumny: nagłówek każdej i waluta (ostatnia kolumna) w każdym wierszu.
+            // Napis szerszy niż kolumna jest ucięty jak w podglądzie, a pdftotext gubi "ść": sprawdzany jest początek napisu.
+            string vrlWydruk = Wydruk(vrlStart);
+            GridView vrlWidok = (GridView)Kontrolka<GridControl>("grcZamowienia").MainView;
+            foreach (GridColumn vrlKolumna in vrlWidok.Columns.Cast<GridColumn>().Where(k => k.Visible))
+                Assert.Contains(vrlKolumna.Caption.Substring(0, Math.Min(5, vrlKolumna.Caption.Length)), vrlWydruk.Split('\n')[0]);
+            foreach (DS_Zamowienia.zzs_faz_ZamowienieRow vrlWiersz in Wiersze())
+                Assert.Contains(vrlWydruk.Split('\n'), l => l.Contains(vrlWiersz.dok_NrPelny + " ") && l.TrimEnd().EndsWith(vrlWiersz.dok_Waluta));
+        }
+
+        /// <summary>Tekst (pdftotext -layout) pliku PDF, który drukarka zastępcza zapisała w ~/PDF po danej chwili.</summary>
+        private static string Wydruk(DateTime vrpPo)
+        {
+            string vrlTekst = null;
+            Dialogi.Czekaj(() =>
+            {
+                DirectoryInfo vrlKatalog = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
+                FileInfo vrlPlik = vrlKatalog.Exists ? vrlKatalog.GetFiles("*.pdf").Where(f => f.LastWriteTime > vrpPo).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
+                if (vrlPlik == null) return false;
+                ProcessStartInfo vrlStart = new ProcessStartInfo("pdftotext", "-layout \"" + vrlPlik.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                using (Process vrlProces = Process.Start(vrlStart))
+                {
+                    vrlTekst = vrlProces.StandardOutput.ReadToEnd();
+                    vrlProces.WaitForExit();
+                    return vrlProces.ExitCode == 0 && vrlTekst.Trim().Length > 0;
+                }
+            });
+            return vrlTekst;
         }
 
         [Fact]
