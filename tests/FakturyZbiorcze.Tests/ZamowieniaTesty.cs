@@ -271,12 +271,12 @@ namespace FakturyZbiorcze.Tests
 
             // Na wydrukowanej stronie są wszystkie kolumny: nagłówek każdej i waluta (ostatnia kolumna) w każdym wierszu.
             // Napis szerszy niż kolumna jest ucięty jak w podglądzie, a pdftotext gubi "ść": sprawdzany jest początek napisu.
-            string vrlWydruk = Wydruk(vrlStart);
+            string[] vrlLinie = Wydruk(vrlStart).Split('\n');
             GridView vrlWidok = (GridView)Kontrolka<GridControl>("grcZamowienia").MainView;
             foreach (GridColumn vrlKolumna in vrlWidok.Columns.Cast<GridColumn>().Where(k => k.Visible))
-                Assert.Contains(vrlKolumna.Caption.Substring(0, Math.Min(5, vrlKolumna.Caption.Length)), vrlWydruk.Split('\n')[0]);
+                Assert.Contains(vrlKolumna.Caption.Substring(0, Math.Min(5, vrlKolumna.Caption.Length)), vrlLinie[0]);
             foreach (DS_Zamowienia.zzs_faz_ZamowienieRow vrlWiersz in Wiersze())
-                Assert.Contains(vrlWydruk.Split('\n'), l => l.Contains(vrlWiersz.dok_NrPelny + " ") && l.TrimEnd().EndsWith(vrlWiersz.dok_Waluta));
+                Assert.Contains(vrlLinie, l => l.Contains(vrlWiersz.dok_NrPelny + " ") && l.TrimEnd().EndsWith(vrlWiersz.dok_Waluta));
         }
 
         /// <summary>Tekst (pdftotext -layout) pliku PDF, który drukarka zastępcza zapisała w ~/PDF po danej chwili.</summary>
