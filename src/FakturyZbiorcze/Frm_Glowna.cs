@@ -28,6 +28,7 @@ namespace FakturyZbiorcze
         /// </summary>
         private void Frm_Glowna_Load(object sender, EventArgs e)
         {
+            bool zalogowano = false; // moduł startowy tylko po zalogowaniu
             try
             {
                 if (FakturyZbiorcze.Properties.Settings.Default.Start)
@@ -49,6 +50,7 @@ namespace FakturyZbiorcze
                                 {
                                     splash.ShowDialog();
                                 }
+                                zalogowano = true;
                             }
                             else
                             {
@@ -88,8 +90,9 @@ namespace FakturyZbiorcze
             // This still runs after Application.Exit, because Exit does not stop the current
             // handler.
             this.Text = this.Text + " " + Cl_Wspolna.vrsWersja;
-            // Opens the order list as the starting module.
-            if (nviListaZamowien.Links.Count > 0)
+            // Opens the order list as the starting module, only after the licence check and login
+            // have passed.
+            if (zalogowano && nviListaZamowien.Links.Count > 0)
             {
                 nviListaZamowien.Links[0].PerformClick();
             }
@@ -271,8 +274,8 @@ namespace FakturyZbiorcze
 
         private void nbiUstawienia_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
-            Frm_Ustawienia ustawienia = new Frm_Ustawienia();
-            ustawienia.ShowDialog();
+            using (Frm_Ustawienia ustawienia = new Frm_Ustawienia())
+                ustawienia.ShowDialog();
         }
 
         private void mmiProgramWyloguj_ItemClick(object sender, ItemClickEventArgs e)
@@ -288,13 +291,15 @@ namespace FakturyZbiorcze
 
         private void mmiInforamcjeOProgramie_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Frm_Program program = new Frm_Program();
-            program.ShowDialog();
+            using (Frm_Program program = new Frm_Program())
+                program.ShowDialog();
         }
 
         private void nviListaZamowien_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
-            PanelDodajObiekt(new FakturyZbiorcze.Zamowienia.UC_Zamowienia(), false);
+            UC_Obiekt modul = new FakturyZbiorcze.Zamowienia.UC_Zamowienia();
+            if (PanelDodajObiekt(modul, false) == 0)
+                modul.Dispose(); // lista już jest wyświetlana
         }
 
         private void mmiListaZamowienZamowienia_ItemClick(object sender, ItemClickEventArgs e)

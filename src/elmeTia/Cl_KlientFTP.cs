@@ -222,9 +222,11 @@ namespace elmeTia
                 zadanieFtp.Credentials = new NetworkCredential(this.username, this.haslo);
                 zadanieFtp.KeepAlive = false;
                 zadanieFtp.UsePassive = this.trybPasywny;
-                FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFtp.GetResponse();
-                Stream odpowiedziStrumien = odpowiedz.GetResponseStream();
-                return odpowiedz.StatusDescription;
+                using (FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFtp.GetResponse())
+                {
+                    Stream odpowiedziStrumien = odpowiedz.GetResponseStream();
+                    return odpowiedz.StatusDescription;
+                }
             }
             catch (Exception e)
             {
@@ -285,22 +287,27 @@ namespace elmeTia
                 zadanieFTP.Credentials = new NetworkCredential(this.username, this.haslo);
                 zadanieFTP.KeepAlive = false;
                 zadanieFTP.UsePassive = trybPasywny;
-                FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFTP.GetResponse();
-                Stream os = odpowiedz.GetResponseStream();
-                // Copies in 1024-byte chunks until Read returns 0; the last Write of 0 bytes does
-                // nothing.
-                byte[] buffer = new byte[1024];
-                FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
-                int aktualne = 0;
-                do
+                // The response (with its stream) and the file are closed also when the copy fails.
+                using (FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFTP.GetResponse())
                 {
-                    aktualne = os.Read(buffer, 0, buffer.Length);
-                    fs.Write(buffer, 0, aktualne);
-                } while (aktualne != 0);
-                fs.Flush();
-                fs.Close();
-                os.Flush();
-                os.Close();
+                    Stream os = odpowiedz.GetResponseStream();
+                    // Copies in 1024-byte chunks until Read returns 0; the last Write of 0 bytes does
+                    // nothing.
+                    byte[] buffer = new byte[1024];
+                    using (FileStream fs = new FileStream(nazwaPliku, FileMode.Create))
+                    {
+                        int aktualne = 0;
+                        do
+                        {
+                            aktualne = os.Read(buffer, 0, buffer.Length);
+                            fs.Write(buffer, 0, aktualne);
+                        } while (aktualne != 0);
+                        fs.Flush();
+                        fs.Close();
+                        os.Flush();
+                        os.Close();
+                    }
+                }
             }
             catch (Exception e)
             {
@@ -342,25 +349,31 @@ namespace elmeTia
                 zadanieFTP.Credentials = new NetworkCredential(this.username, this.haslo);
                 zadanieFTP.KeepAlive = false;
                 zadanieFTP.UsePassive = trybPasywny;
-                FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFTP.GetResponse();
-                Stream os = odpowiedz.GetResponseStream();
-                byte[] buffer = new byte[1024];
-                if (worker.CancellationPending)
+                // The response (with its stream) and the file are closed also on cancellation or
+                // when the copy fails.
+                using (FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFTP.GetResponse())
                 {
-                    e.Cancel = true;
-                    return;
+                    Stream os = odpowiedz.GetResponseStream();
+                    byte[] buffer = new byte[1024];
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    using (FileStream fs = new FileStream(nazwaPliku, FileMode.Create))
+                    {
+                        int aktualne = 0;
+                        do
+                        {
+                            aktualne = os.Read(buffer, 0, buffer.Length);
+                            fs.Write(buffer, 0, aktualne);
+                        } while (aktualne != 0);
+                        fs.Flush();
+                        fs.Close();
+                        os.Flush();
+                        os.Close();
+                    }
                 }
-                FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
-                int aktualne = 0;
-                do
-                {
-                    aktualne = os.Read(buffer, 0, buffer.Length);
-                    fs.Write(buffer, 0, aktualne);
-                } while (aktualne != 0);
-                fs.Flush();
-                fs.Close();
-                os.Flush();
-                os.Close();
             }
             catch (Exception ex)
             {
@@ -386,11 +399,11 @@ namespace elmeTia
                 //ustaw użytkownika i hasło do FTP
                 klient.Credentials = new NetworkCredential(username, haslo);
                 //wysyła plik
-                wyslane = false;
-                // When the local file does not exist, nothing is sent and no exception is thrown,
-                // but ZakonczoneWysylanie stays false.
+                // When the local file does not exist, nothing is sent, no exception is thrown and
+                // ZakonczoneWysylanie is left as it was.
                 if (fileInfo.Exists == true)
                 {
+                    wyslane = false;
                     klient.UploadFileCompleted += new UploadFileCompletedEventHandler(klient_UploadFileCompleted);
                     klient.UploadProgressChanged += new UploadProgressChangedEventHandler(klient_UploadProgressChanged);
                     klient.UploadFileAsync(uri, nazwaPliku);
@@ -404,12 +417,13 @@ namespace elmeTia
 
         /// <summary>
         /// These handlers forward WebClient events unchanged, so sender is the WebClient, not this
-        /// object.
+        /// object; the completion handlers then dispose it.
         /// </summary>
         private void klient_UploadFileCompleted(object sender, UploadFileCompletedEventArgs e)
         {
             wyslane = true;
             OnUpCompleted(sender, e);
+            ((WebClient)sender).Dispose();
         }
 
         private void klient_UploadProgressChanged(object sender, UploadProgressChangedEventArgs e)
@@ -426,6 +440,7 @@ namespace elmeTia
         {
             sciagniete = true;
             OnDCompleted(sender, e);
+            ((WebClient)sender).Dispose();
         }
 
         #endregion

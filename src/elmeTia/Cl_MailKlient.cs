@@ -171,6 +171,7 @@ namespace elmeTia
                 }
                 catch (Exception vrpEx)
                 {
+                    vrcMail.Dispose(); // zwalnia też otwarte już załączniki
                     throw vrpEx;
                 }
             }

@@ -184,8 +184,38 @@ namespace FakturyZbiorcze.Tests
                 Assert.True(vrlKoniec.WaitOne(20000));
                 Assert.Null(vrlWynik.Error);
                 Assert.Equal(new string('x', 5000), File.ReadAllText(vrcLokalny));
+                File.Delete(vrcLokalny);
+
+                // Anulowanie, gdy serwer już odpowiedział: połączenie z serwerem zostaje zamknięte.
+                int vrlPolaczenia = PolaczeniaFtp();
+                vrlWorker.WorkerSupportsCancellation = true;
+                WebRequest.RegisterPrefix("ftp://" + SerweryPocztyFtp.FtpHost + "//" + vrcNazwa, new AnulowanieWTrakcie(vrlWorker));
+                vrlKoniec.Reset();
+                vrlWorker.RunWorkerAsync();
+                Assert.True(vrlKoniec.WaitOne(20000));
+                Assert.True(vrlWynik.Cancelled);
+                Assert.False(File.Exists(vrcLokalny));
+                for (int i = 0; i < 100 && PolaczeniaFtp() > vrlPolaczenia; i++)
+                    Thread.Sleep(20);
+                Assert.True(PolaczeniaFtp() <= vrlPolaczenia);
             }
             finally { File.Delete(vrcLokalny); }
+        }
+
+        /// <summary>Użytkownik anuluje pobieranie w chwili, gdy żądanie do serwera jest już w drodze.</summary>
+        private class AnulowanieWTrakcie : IWebRequestCreate
+        {
+            private readonly BackgroundWorker vrcWorker;
+            private WebRequest vrcZadanie; // trzymane, żeby GC nie zamknął połączenia, którego nie zamknął program
+            public AnulowanieWTrakcie(BackgroundWorker vrpWorker) { vrcWorker = vrpWorker; }
+            public WebRequest Create(Uri vrpUri) { vrcWorker.CancelAsync(); return vrcZadanie = WebRequest.CreateDefault(vrpUri); }
+        }
+
+        /// <summary>Połączenia sterujące, które serwer FTP (127.0.0.1:2121) ma otwarte.</summary>
+        private static int PolaczeniaFtp()
+        {
+            return File.ReadLines("/proc/net/tcp").Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Count(k => k[1] == "0100007F:0849" && k[3] == "01");
         }
 
         [Fact]

@@ -188,6 +188,14 @@ namespace FakturyZbiorcze.Tests
             Assert.Equal(0, Kontrolka<LookUpEdit>("frintMagazyn").ItemIndex);
             Assert.Contains("Rekordów: 6", Paski());
             Assert.Contains("Realizuj zamówienie", Paski());
+
+            // Błąd zapytania (serwer niedostępny) jest pokazany, a nie zamieniony w pustą listę.
+            vrcSerwer.Dispose();
+            using (Dialogi.Komunikat(DialogResult.OK))
+            {
+                Kontrolka<SimpleButton>("btnFiltruj").PerformClick();
+                Dialogi.Czekaj(() => Dialogi.Komunikaty.Count > 0);
+            }
         }
 
         [Fact]
@@ -384,11 +392,17 @@ namespace FakturyZbiorcze.Tests
             vrlSfera.Rozlacz();
             Assert.Null(vrlSfera.Subiekt);
             Assert.Throws<ArgumentException>(() => vrlSfera.SuDokumentyManager);
+            // Logowanie SQL bez "Persist Security Info" i nazwa bazy na końcu ciągu, bez średnika.
+            string vrlCiag = SerwerSql.CiagPolaczenia("").Replace("Initial Catalog=;Persist Security Info=True;", "") + ";Initial Catalog=";
+            Assert.Equal(0, vrlSfera.Polacz(vrlCiag + "FirmaGT", "Szef", ""));
+            vrlSfera.Rozlacz();
 
             Cl_Wspolna.CurrentSystem = InsertSystem.Navireo;
             Assert.Equal(0, vrlSfera.Polacz(SerwerSql.CiagPolaczenia("FirmaNavireo"), "Szef", ""));
             Assert.NotNull(vrlSfera.Navireo);
             Assert.NotNull(vrlSfera.SuDokumentyManager);
+            vrlSfera.Rozlacz();
+            Assert.Equal(0, vrlSfera.Polacz(vrlCiag + "FirmaNavireo", "Szef", ""));
             vrlSfera.Dispose();
             Assert.Equal(1, vrlSfera.Polacz(SerwerSql.CiagPolaczenia("FirmaNavireo"), "Szef", ""));
 

@@ -79,7 +79,7 @@ namespace FakturyZbiorcze.Zamowienia
                     dataDo = (DateTime)frdatDataDo.EditValue;
 
                     // Walidacja dat
-                    if (dataOd >= dataDo)
+                    if (dataOd > dataDo)
                     {
                         elmeTia.Cl_Wspolna.Ostrzezenie("Zły zakres dat (data od nie może być większa niż data do)");
                         return;
@@ -139,6 +139,10 @@ namespace FakturyZbiorcze.Zamowienia
             Cursor = Cursors.Default;
             tblRekordow.Caption = "Rekordów: " + zzsfazZamowienieBindingSource.Count.ToString();
             oknoLadowania.Close();
+
+            // Błąd zapytania w wątku (np. przekroczony czas) nie może wyglądać jak pusta lista
+            if (e.Error != null)
+                elmeTia.Cl_Wspolna.Blad(e.Error.Message);
         }
 
         /// <summary>
@@ -160,15 +164,18 @@ namespace FakturyZbiorcze.Zamowienia
 
         private void ttbRealizujZam_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            // Declared outside the try so that the catch can release them too.
+            elmeTia.Sfera.Cl_SferaGT1 sferaGt1 = null;
+            InsERT.SuDokumentyManager Dokument = null;
             try
             {
                 // Commits a checkbox still being edited so its zam_realizuj value is read by the
                 // loop below.
                 grvZamowienia.PostEditor();
 
-                elmeTia.Sfera.Cl_SferaGT1 sferaGt1 = new elmeTia.Sfera.Cl_SferaGT1();
+                sferaGt1 = new elmeTia.Sfera.Cl_SferaGT1();
                 sferaGt1.Polacz(elmeTia.Cl_Wspolna.vrsCiagPolaczenia, elmeTia.Cl_Wspolna.vrsUzytkownikNazwa, elmeTia.Cl_Wspolna.vrsUzytkownikHasloSub); 
-                InsERT.SuDokumentyManager Dokument = sferaGt1.SuDokumentyManager;
+                Dokument = sferaGt1.SuDokumentyManager;
 
                 // Pobiera wartość parametru 'Pojedyncza faktura', który określa czy ma być tworzona jedna faktura dla wszystkich kontrahentów, czy też oddzielnie dla każdego z nich
                 elmeTia.Administracja.Cl_Parametr param = new elmeTia.Administracja.Cl_Parametr();
@@ -289,6 +296,9 @@ namespace FakturyZbiorcze.Zamowienia
                 {
                     bladWyst = true;
                     elmeTia.Cl_Wspolna.Blad(ex.Message);
+                    // Bieżąca i pozostałe faktury (Dispose drugi raz nic nie robi)
+                    foreach (Cl_FakturaSprzedazy faktura in faktury)
+                        faktura.Dispose();
                 }
 
                 // Zwalnianie handla
@@ -316,6 +326,10 @@ namespace FakturyZbiorcze.Zamowienia
             catch (Exception ex)
             {
                 elmeTia.Cl_Wspolna.Blad(ex.Message);
+                if (Dokument != null)
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Dokument);
+                if (sferaGt1 != null)
+                    sferaGt1.Rozlacz();
             }
         }
 

@@ -111,13 +111,12 @@ namespace elmeTia.Sfera
                 string vrlHaslo = ""; // hasło
 
                 // Matching ignores case, and when a key appears twice the last occurrence wins.
-                // Catalog and user id are captured only when a ';' follows them, so a trailing key
-                // without ';' leaves the value empty; password also accepts the end of the string.
-                MatchCollection vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"initial catalog=(?<baza>.*?);",RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca nazwy bazy
+                // Each value ends at the next ';' or at the end of the string.
+                MatchCollection vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"initial catalog=(?<baza>.*?)(;|$)",RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca nazwy bazy
                 foreach (Match vrlMatch in vrlMatches)
                     vrlBaza = vrlMatch.Groups["baza"].Value;
 
-                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"user id=(?<login>.*?);", RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca loginu
+                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"user id=(?<login>.*?)(;|$)", RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca loginu
                 foreach (Match vrlMatch in vrlMatches)
                     vrlLogin = vrlMatch.Groups["login"].Value;
 
@@ -125,8 +124,9 @@ namespace elmeTia.Sfera
                 foreach (Match vrlMatch in vrlMatches)
                     vrlHaslo = vrlMatch.Groups["haslo"].Value;
 
-                // Autentykacja
-                if (vrpSubCiagPolaczenia.ToLower().Contains("persist security info=true"))
+                // Autentykacja: Windows only with integrated security, else the SQL login
+                bool vrlMieszana = !new System.Data.SqlClient.SqlConnectionStringBuilder(vrpSubCiagPolaczenia).IntegratedSecurity;
+                if (vrlMieszana)
                     vrcOGT.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana;
                 else
                     vrcOGT.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaWindows;
@@ -156,20 +156,16 @@ namespace elmeTia.Sfera
                         vrcSubiekt = vrcOGT.Uruchom(0, 6);
                     else if (Cl_Wspolna.CurrentSystem == InsertSystem.Navireo)
                     {
-                        // Assigned before Zaloguj, so if login throws the field stays set and
-                        // later Polacz calls return 2 until Rozlacz.
+                        // Assigned before Zaloguj; if login throws, the catch below releases it.
                         vrcNavireo = new InsERT.Navireo();
 
-                        // Cuts at the first ';' and drops 12 characters, the length of "data
-                        // source=". Example: "Data Source=.\SQL;Initial Catalog=X" gives ".\sql".
-                        // Data source must therefore come first, spelled exactly so, and the
-                        // string must contain ';' or Remove throws. The result is lowercase.
-                        string vrlAdresserwera = vrpSubCiagPolaczenia.ToLower().Remove(vrpSubCiagPolaczenia.ToLower().IndexOf(';')).Remove(0, 12); // sklejka ;) dane servera
+                        // The server as SqlClient reads it, the same as for GT.
+                        string vrlAdresserwera = vrlSQLPolaczenie.DataSource; // dane servera
 
-                        // Same test as for GT: "persist security info=true" (any case, exact
-                        // spacing) picks mixed SQL authentication, else Windows. The second
-                        // authentication argument is always mixed.
-                        if (vrpSubCiagPolaczenia.ToLower().Contains("persist security info=true"))
+                        // Same test as for GT: mixed SQL authentication unless the string asks
+                        // for integrated security. The second authentication argument is always
+                        // mixed.
+                        if (vrlMieszana)
                             vrcNavireo.Zaloguj(vrlAdresserwera, InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana, vrlLogin, vrlHaslo, vrlBaza, "", "", InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana, Cl_Wspolna.vrsUzytkownikId, Cl_Wspolna.vrsUzytkownikHaslo);
                         else
                             vrcNavireo.Zaloguj(vrlAdresserwera, InsERT.AutentykacjaEnum.gtaAutentykacjaWindows, vrlLogin, vrlHaslo, vrlBaza, "", "", InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana, Cl_Wspolna.vrsUzytkownikId, Cl_Wspolna.vrsUzytkownikHaslo);
@@ -178,6 +174,12 @@ namespace elmeTia.Sfera
                 }
                 catch (Exception ex)
                 {
+                    // nieudane logowanie Navireo: bez sesji do zakończenia
+                    if (vrcNavireo != null)
+                    {
+                        Marshal.ReleaseComObject(vrcNavireo);
+                        vrcNavireo = null;
+                    }
                     throw ex;
                 }
                 finally // obsługa hasła
@@ -212,9 +214,9 @@ namespace elmeTia.Sfera
         {
             if (vrcOGT == null)
                 return 1;
-            // Only Subiekt is checked, and this overload always starts Subiekt regardless of
-            // CurrentSystem.
-            if (vrcSubiekt != null)
+            // This overload always starts Subiekt regardless of CurrentSystem, so either
+            // edition still attached returns 2, as in the other overload.
+            if (vrcSubiekt != null || vrcNavireo != null)
                 return 2;
 
             try
@@ -227,22 +229,21 @@ namespace elmeTia.Sfera
                 string vrlLogin = ""; // login
                 string vrlHaslo = ""; // hasło
 
-                // The string is lowercased before matching, so database, login and password come
-                // out lowercase, unlike in the other overload.
-                MatchCollection vrlMatches = Regex.Matches(vrpSubCiagPolaczenia.ToLower(), @"initial catalog=(?<baza>.*?);"); // wyszukiwanie wg wzorca nazwy bazy
+                // Matching ignores case and keeps the values as written, as in the other overload.
+                MatchCollection vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"initial catalog=(?<baza>.*?)(;|$)", RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca nazwy bazy
                 foreach (Match vrlMatch in vrlMatches)
                     vrlBaza = vrlMatch.Groups["baza"].Value;
 
-                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia.ToLower(), @"user id=(?<login>.*?);"); // wyszukiwanie wg wzorca loginu
+                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"user id=(?<login>.*?)(;|$)", RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca loginu
                 foreach (Match vrlMatch in vrlMatches)
                     vrlLogin = vrlMatch.Groups["login"].Value;
 
-                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia.ToLower(), @"password=(?<haslo>.*?)(;|$)"); // wyszukiwanie wg wzorca hasła
+                vrlMatches = Regex.Matches(vrpSubCiagPolaczenia, @"password=(?<haslo>.*?)(;|$)", RegexOptions.IgnoreCase); // wyszukiwanie wg wzorca hasła
                 foreach (Match vrlMatch in vrlMatches)
                     vrlHaslo = vrlMatch.Groups["haslo"].Value;
 
-                // Autentykacja
-                if (vrpSubCiagPolaczenia.ToLower().Contains("persist security info=true"))
+                // Autentykacja: Windows only with integrated security, else the SQL login
+                if (!new System.Data.SqlClient.SqlConnectionStringBuilder(vrpSubCiagPolaczenia).IntegratedSecurity)
                     vrcOGT.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana;
                 else
                     vrcOGT.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaWindows;
@@ -266,6 +267,7 @@ namespace elmeTia.Sfera
 
                     //uruchom Subiekta
                     vrcSubiekt = vrcOGT.Uruchom(0, 6);
+                    vrcSubiekt.MagazynId = vrpSubMagazynId; // magazyn podany przez wywołującego
                 }
                 catch (Exception ex)
                 {
