@@ -195,9 +195,7 @@ namespace FakturyZbiorcze.Tests
                 Assert.True(vrlKoniec.WaitOne(20000));
                 Assert.True(vrlWynik.Cancelled);
                 Assert.False(File.Exists(vrcLokalny));
-                for (int i = 0; i < 100 && PolaczeniaFtp() > vrlPolaczenia; i++)
-                    Thread.Sleep(20);
-                Assert.True(PolaczeniaFtp() <= vrlPolaczenia);
+                Dialogi.Czekaj(() => PolaczeniaFtp() <= vrlPolaczenia);
             }
             finally { File.Delete(vrcLokalny); }
         }
