@@ -15,7 +15,7 @@ using Xunit;
 namespace FakturyZbiorcze.Tests
 {
     /// <summary>
-    /// Warianty siatek, ustawienia programu i wybór kontrahenta (issue 7).
+    /// Warianty siatek, ustawienia programu i wybór kontrahenta.
     /// </summary>
     [Collection("Baza")]
     public class ModulTesty

@@ -11,7 +11,7 @@ using Xunit;
 namespace FakturyZbiorcze.Tests
 {
     /// <summary>
-    /// Start programu (issue 6): wybór bazy, licencja, logowanie operatora, rozpoznanie systemu InsERT.
+    /// Start programu: wybór bazy, licencja, logowanie operatora, rozpoznanie systemu InsERT.
     /// </summary>
     [Collection("Baza")]
     public class StartTesty
