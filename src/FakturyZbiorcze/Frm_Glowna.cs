@@ -289,7 +289,7 @@ namespace FakturyZbiorcze
             Application.Exit();
         }
 
-        private void mmiInforamcjeOProgramie_ItemClick(object sender, ItemClickEventArgs e)
+        private void mmiInformacjeOProgramie_ItemClick(object sender, ItemClickEventArgs e)
         {
             using (Frm_Program program = new Frm_Program())
                 program.ShowDialog();

@@ -43,7 +43,7 @@ namespace FakturyZbiorcze
             this.mmpAdministracja = new DevExpress.XtraBars.BarSubItem();
             this.mmiAdministracjaUstawienia = new DevExpress.XtraBars.BarButtonItem();
             this.mmpInformacje = new DevExpress.XtraBars.BarSubItem();
-            this.mmiInforamcjeOProgramie = new DevExpress.XtraBars.BarButtonItem();
+            this.mmiInformacjeOProgramie = new DevExpress.XtraBars.BarButtonItem();
             this.frmStatusBar = new DevExpress.XtraBars.Bar();
             this.stlZalogowany = new DevExpress.XtraBars.BarStaticItem();
             this.frmToolBoxBottom = new DevExpress.XtraBars.Bar();
@@ -103,7 +103,7 @@ namespace FakturyZbiorcze
             this.mmpInformacje,
             this.mmiProgramWyloguj,
             this.mmiProgramZamknij,
-            this.mmiInforamcjeOProgramie,
+            this.mmiInformacjeOProgramie,
             this.mmpListaZamowien,
             this.mmpAdministracja,
             this.mmiListaZamowienZamowienia,
@@ -212,15 +212,15 @@ namespace FakturyZbiorcze
             this.mmpInformacje.Caption = "Informacje";
             this.mmpInformacje.Id = 19;
             this.mmpInformacje.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-            new DevExpress.XtraBars.LinkPersistInfo(this.mmiInforamcjeOProgramie)});
+            new DevExpress.XtraBars.LinkPersistInfo(this.mmiInformacjeOProgramie)});
             this.mmpInformacje.Name = "mmpInformacje";
             // 
-            // mmiInforamcjeOProgramie
+            // mmiInformacjeOProgramie
             // 
-            this.mmiInforamcjeOProgramie.Caption = "O programie";
-            this.mmiInforamcjeOProgramie.Id = 22;
-            this.mmiInforamcjeOProgramie.Name = "mmiInforamcjeOProgramie";
-            this.mmiInforamcjeOProgramie.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mmiInforamcjeOProgramie_ItemClick);
+            this.mmiInformacjeOProgramie.Caption = "O programie";
+            this.mmiInformacjeOProgramie.Id = 22;
+            this.mmiInformacjeOProgramie.Name = "mmiInformacjeOProgramie";
+            this.mmiInformacjeOProgramie.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mmiInformacjeOProgramie_ItemClick);
             // 
             // frmStatusBar
             // 
@@ -480,7 +480,7 @@ namespace FakturyZbiorcze
         private DevExpress.XtraBars.BarSubItem mmpInformacje;
         private DevExpress.XtraBars.BarButtonItem mmiProgramWyloguj;
         private DevExpress.XtraBars.BarButtonItem mmiProgramZamknij;
-        private DevExpress.XtraBars.BarButtonItem mmiInforamcjeOProgramie;
+        private DevExpress.XtraBars.BarButtonItem mmiInformacjeOProgramie;
         private DevExpress.XtraBars.BarSubItem mmpListaZamowien;
         private DevExpress.XtraBars.BarButtonItem mmiListaZamowienZamowienia;
         private DevExpress.XtraBars.BarSubItem mmpAdministracja;

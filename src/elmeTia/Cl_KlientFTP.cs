@@ -485,7 +485,7 @@ namespace elmeTia
         /// Also raised for failed or cancelled uploads; subscribers must check e.Error and
         /// e.Cancelled.
         /// </summary>
-        public event UpCompletedEventHandler UpComleted;
+        public event UpCompletedEventHandler UpCompleted;
         /// <summary>
         /// zdarzenie ukończenia wysyłania pliku
         /// </summary>
@@ -493,9 +493,9 @@ namespace elmeTia
         /// <param name="e">argumenty</param>
         protected virtual void OnUpCompleted(object sender, UploadFileCompletedEventArgs e)
         {
-            if (UpComleted != null)
+            if (UpCompleted != null)
             {
-                UpComleted(sender, e);
+                UpCompleted(sender, e);
             }
         }
         public event UpProgressChangedEventHandler UpProgressChanged;

@@ -247,7 +247,7 @@ namespace FakturyZbiorcze.Tests
             File.WriteAllText(vrcLokalny, "wysłany plik");
             UploadFileCompletedEventArgs vrlWynik = null;
             ManualResetEvent vrlKoniec = new ManualResetEvent(false);
-            vrcFtp.UpComleted += (s, e) => { vrlWynik = e; vrlKoniec.Set(); };
+            vrcFtp.UpCompleted += (s, e) => { vrlWynik = e; vrlKoniec.Set(); };
             try
             {
                 vrcFtp.WyslijAsynchronicznie(vrcLokalny);

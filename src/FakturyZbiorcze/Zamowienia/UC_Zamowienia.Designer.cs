@@ -55,7 +55,7 @@ namespace FakturyZbiorcze.Zamowienia
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.frmToolBoxTop = new DevExpress.XtraBars.Bar();
             this.ttbRealizujZam = new DevExpress.XtraBars.BarButtonItem();
-            this.frmMainManu = new DevExpress.XtraBars.Bar();
+            this.frmMainMenu = new DevExpress.XtraBars.Bar();
             this.frmToolBoxBottom = new DevExpress.XtraBars.Bar();
             this.tblRekordow = new DevExpress.XtraBars.BarStaticItem();
             this.barDockControl5 = new DevExpress.XtraBars.BarDockControl();
@@ -200,7 +200,7 @@ namespace FakturyZbiorcze.Zamowienia
             // 
             this.barManager1.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
             this.frmToolBoxTop,
-            this.frmMainManu,
+            this.frmMainMenu,
             this.frmToolBoxBottom});
             this.barManager1.DockControls.Add(this.barDockControl5);
             this.barManager1.DockControls.Add(this.barDockControl6);
@@ -211,7 +211,7 @@ namespace FakturyZbiorcze.Zamowienia
             this.barManager1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
             this.tblRekordow,
             this.ttbRealizujZam});
-            this.barManager1.MainMenu = this.frmMainManu;
+            this.barManager1.MainMenu = this.frmMainMenu;
             this.barManager1.MaxItemId = 24;
             this.barManager1.StatusBar = this.frmToolBoxBottom;
             // 
@@ -235,15 +235,15 @@ namespace FakturyZbiorcze.Zamowienia
             this.ttbRealizujZam.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
             this.ttbRealizujZam.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ttbRealizujZam_ItemClick);
             // 
-            // frmMainManu
+            // frmMainMenu
             // 
-            this.frmMainManu.BarName = "MenuGlowne";
-            this.frmMainManu.DockCol = 0;
-            this.frmMainManu.DockRow = 0;
-            this.frmMainManu.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
-            this.frmMainManu.OptionsBar.MultiLine = true;
-            this.frmMainManu.OptionsBar.UseWholeRow = true;
-            this.frmMainManu.Text = "Main menu";
+            this.frmMainMenu.BarName = "MenuGlowne";
+            this.frmMainMenu.DockCol = 0;
+            this.frmMainMenu.DockRow = 0;
+            this.frmMainMenu.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
+            this.frmMainMenu.OptionsBar.MultiLine = true;
+            this.frmMainMenu.OptionsBar.UseWholeRow = true;
+            this.frmMainMenu.Text = "Main menu";
             // 
             // frmToolBoxBottom
             // 
@@ -702,7 +702,7 @@ namespace FakturyZbiorcze.Zamowienia
         private DevExpress.XtraBars.BarButtonItem barButtonItem18;
         private DevExpress.XtraBars.BarManager barManager1;
         private DevExpress.XtraBars.Bar frmToolBoxTop;
-        private DevExpress.XtraBars.Bar frmMainManu;
+        private DevExpress.XtraBars.Bar frmMainMenu;
         private DevExpress.XtraBars.Bar frmToolBoxBottom;
         private DevExpress.XtraBars.BarDockControl barDockControl5;
         private DevExpress.XtraBars.BarDockControl barDockControl6;
