@@ -200,10 +200,10 @@ namespace elmeTia
                 // If several rows match, the last one read decides the result.
                 while (reader.Read())
                 {
-                    string tabela = reader[1].ToString();
+                    string wlasciwosc = reader[1].ToString();
                     // Only the two filtered property names can appear here, so anything other than
                     // 'inspdm' is 'inspdmQuattro' and maps to Navireo.
-                    if (tabela == "inspdm")
+                    if (wlasciwosc == "inspdm")
                         system = InsertSystem.SubiektGT;
                     else
                     	system = InsertSystem.Navireo;

@@ -166,7 +166,7 @@ namespace FakturyZbiorcze.Zamowienia
         {
             // Declared outside the try so that the catch can release them too.
             elmeTia.Sfera.Cl_SferaGT1 sferaGt1 = null;
-            InsERT.SuDokumentyManager Dokument = null;
+            InsERT.SuDokumentyManager dokumentyManager = null;
             try
             {
                 // Commits a checkbox still being edited so its zam_realizuj value is read by the
@@ -175,17 +175,17 @@ namespace FakturyZbiorcze.Zamowienia
 
                 sferaGt1 = new elmeTia.Sfera.Cl_SferaGT1();
                 sferaGt1.Polacz(elmeTia.Cl_Wspolna.vrsCiagPolaczenia, elmeTia.Cl_Wspolna.vrsUzytkownikNazwa, elmeTia.Cl_Wspolna.vrsUzytkownikHasloSub); 
-                Dokument = sferaGt1.SuDokumentyManager;
+                dokumentyManager = sferaGt1.SuDokumentyManager;
 
                 // Pobiera wartość parametru 'Pojedyncza faktura', który określa czy ma być tworzona jedna faktura dla wszystkich kontrahentów, czy też oddzielnie dla każdego z nich
                 elmeTia.Administracja.Cl_Parametr param = new elmeTia.Administracja.Cl_Parametr();
                 param.Zaladuj();
-                elmeTia.Administracja.Cl_Parametr p = null;
+                elmeTia.Administracja.Cl_Parametr pojFakt = null;
                 bool pojedynczaFaktura = true;
                 // Defaults to a single invoice for all customers when the PojFakt parameter is
                 // missing.
-                if ((p = param.Pobierz("PojFakt")) != null)
-                    pojedynczaFaktura = Convert.ToBoolean(p.Wartosc.ToString());
+                if ((pojFakt = param.Pobierz("PojFakt")) != null)
+                    pojedynczaFaktura = Convert.ToBoolean(pojFakt.Wartosc.ToString());
 
                 // Pobiera z gridu zamówienia, które zostały zaznaczone do realizacji
                 bool bladWyst = true;
@@ -223,7 +223,7 @@ namespace FakturyZbiorcze.Zamowienia
                             if (faktury.Count == 0)
                             {
                                 // Dodanie faktury
-                                faktury.Add(new Cl_FakturaSprzedazy(Dokument, row.dok_PlatnikId, row.dok_Waluta, row.dok_Id, row.dok_NrPelny));
+                                faktury.Add(new Cl_FakturaSprzedazy(dokumentyManager, row.dok_PlatnikId, row.dok_Waluta, row.dok_Id, row.dok_NrPelny));
                             }
                             else
                             {
@@ -248,7 +248,7 @@ namespace FakturyZbiorcze.Zamowienia
                         else
                         {
                             // Dodanie faktury
-                            faktury.Add(new Cl_FakturaSprzedazy(Dokument, row.dok_PlatnikId, row.dok_Waluta, row.dok_Id, row.dok_NrPelny));
+                            faktury.Add(new Cl_FakturaSprzedazy(dokumentyManager, row.dok_PlatnikId, row.dok_Waluta, row.dok_Id, row.dok_NrPelny));
                         }
                     }
                 }
@@ -302,12 +302,12 @@ namespace FakturyZbiorcze.Zamowienia
                 }
 
                 // Zwalnianie handla
-                if (Dokument != null)
+                if (dokumentyManager != null)
                 {
                     // The COM document manager is released before disconnecting, so the reference
                     // is dropped while the connection is still open.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Dokument);
-                    Dokument = null;
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(dokumentyManager);
+                    dokumentyManager = null;
                 }
                 if (sferaGt1 != null)
                     sferaGt1.Rozlacz();
@@ -326,8 +326,8 @@ namespace FakturyZbiorcze.Zamowienia
             catch (Exception ex)
             {
                 elmeTia.Cl_Wspolna.Blad(ex.Message);
-                if (Dokument != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Dokument);
+                if (dokumentyManager != null)
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(dokumentyManager);
                 if (sferaGt1 != null)
                     sferaGt1.Rozlacz();
             }
@@ -364,12 +364,12 @@ namespace FakturyZbiorcze.Zamowienia
                 kontrahentId = kh.KontrahentID;
 
                 // Znajduje kontrahenta po numerze i okazuje do jakiego odnosi się filtr
-                FakturyZbiorcze.Kontrahent.DS_KontrahentTableAdapters.sp_knt_KontrahentPobierzTableAdapter a = new FakturyZbiorcze.Kontrahent.DS_KontrahentTableAdapters.sp_knt_KontrahentPobierzTableAdapter();
-                FakturyZbiorcze.Kontrahent.DS_Kontrahent b = new FakturyZbiorcze.Kontrahent.DS_Kontrahent();
-                a.Fill(b.sp_knt_KontrahentPobierz, kontrahentId, "", "", "", 0, 0);
+                FakturyZbiorcze.Kontrahent.DS_KontrahentTableAdapters.sp_knt_KontrahentPobierzTableAdapter adapterKontrahenta = new FakturyZbiorcze.Kontrahent.DS_KontrahentTableAdapters.sp_knt_KontrahentPobierzTableAdapter();
+                FakturyZbiorcze.Kontrahent.DS_Kontrahent daneKontrahenta = new FakturyZbiorcze.Kontrahent.DS_Kontrahent();
+                adapterKontrahenta.Fill(daneKontrahenta.sp_knt_KontrahentPobierz, kontrahentId, "", "", "", 0, 0);
 
                 // Shows the symbol of the first row returned for the chosen customer id.
-                txtKontrahent.Text = b.sp_knt_KontrahentPobierz[0].kh_Symbol;
+                txtKontrahent.Text = daneKontrahenta.sp_knt_KontrahentPobierz[0].kh_Symbol;
             }
         }
 
