@@ -224,7 +224,6 @@ namespace elmeTia
                 zadanieFtp.UsePassive = this.trybPasywny;
                 using (FtpWebResponse odpowiedz = (FtpWebResponse)zadanieFtp.GetResponse())
                 {
-                    Stream odpowiedziStrumien = odpowiedz.GetResponseStream();
                     return odpowiedz.StatusDescription;
                 }
             }
@@ -395,7 +394,7 @@ namespace elmeTia
                 //nazwa pliku
                 FileInfo fileInfo = new FileInfo(nazwaPliku);
                 //nazwa pliku docelowego
-                Uri uri = new Uri(this.BiezacaSciezka + '/'+ fileInfo.Name.ToString());
+                Uri uri = new Uri(this.BiezacaSciezka + '/'+ fileInfo.Name);
                 //ustaw użytkownika i hasło do FTP
                 klient.Credentials = new NetworkCredential(username, haslo);
                 //wysyła plik

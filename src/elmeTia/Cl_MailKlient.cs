@@ -114,7 +114,6 @@ namespace elmeTia
 
                     if (vrcFormatHTML)
                     {
-                        StringBuilder vrpTrescBufor = new StringBuilder(vrpTresc);
                         Encoding vrpEncoding1 = Encoding.GetEncoding(1250);
                         Encoding vrpEncoding2 = Encoding.GetEncoding(28592);
 
@@ -122,7 +121,7 @@ namespace elmeTia
                         // ISO-8859-2, and the result is decoded back to a string. Characters
                         // missing from either code page come out as the encodings' replacement
                         // characters.
-                        byte[] myByte1 = vrpEncoding1.GetBytes(vrpTrescBufor.ToString());
+                        byte[] myByte1 = vrpEncoding1.GetBytes(vrpTresc);
                         byte[] myByte2 = Encoding.Convert(vrpEncoding1, vrpEncoding2, myByte1);
                         char[] myChar2 = new char[vrpEncoding2.GetCharCount(myByte2, 0, myByte2.Length)];
                         vrpEncoding2.GetChars(myByte2, 0, myByte2.Length, myChar2, 0);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FakturyZbiorcze.Zamowienia;
 using InsERT;
 
 namespace FakturyZbiorcze.Zamowienia
@@ -317,12 +316,12 @@ namespace FakturyZbiorcze.Zamowienia
                     // each pass.
                     vrcZkPozycje = vrcZk.Pozycje;
                     vrcPozycjaZk = (SuPozycja)vrcZkPozycje.Dodaj(vrlListaTowarow.Keys[i]);
-                    vrcPozycjaZk.IloscJm = Convert.ToDecimal(vrlListaTowarow[vrlListaTowarow.Keys[i]].Ilosc);
+                    vrcPozycjaZk.IloscJm = vrlListaTowarow[vrlListaTowarow.Keys[i]].Ilosc;
                     // Unit gross price is the remaining value over the remaining quantity. Ordered
                     // 10 for 500 and invoiced 6 for 300 leaves 4 for 200, so the price is 50.
                     // Entries brought to zero or below were removed in the loop above.
-                    vrcPozycjaZk.CenaBruttoPrzedRabatem = Convert.ToDecimal(vrlListaTowarow[vrlListaTowarow.Keys[i]].Wartosc) /
-                       Convert.ToDecimal(vrlListaTowarow[vrlListaTowarow.Keys[i]].Ilosc);
+                    vrcPozycjaZk.CenaBruttoPrzedRabatem = vrlListaTowarow[vrlListaTowarow.Keys[i]].Wartosc /
+                       vrlListaTowarow[vrlListaTowarow.Keys[i]].Ilosc;
                     if (vrcPozycjaZk != null)
                     {
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(vrcPozycjaZk);

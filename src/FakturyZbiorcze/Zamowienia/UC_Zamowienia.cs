@@ -70,7 +70,7 @@ namespace FakturyZbiorcze.Zamowienia
                 {
                     // The position in the list is stored as the warehouse id, not the mag_Id value
                     // member, so the first row gives 0.
-                    magazynId = Convert.ToInt32(frintMagazyn.ItemIndex);
+                    magazynId = frintMagazyn.ItemIndex;
                     dataOd = (DateTime)frdatDataOd.EditValue;
                     // Only the date part of the start date is kept, so orders from any time on
                     // that day are included. The end date keeps its time, so the range runs up to
