@@ -93,50 +93,50 @@ namespace elmeTia
                     vrcMail.Subject = vrpTemat;
 
                     vrcMail.To.Clear();
-                    foreach (string vrpAdresat in vrpAdresatLista)
+                    foreach (string vrlAdresat in vrpAdresatLista)
                     {
                         // Empty entries are skipped, so "" can be passed for "no recipient". A
                         // null entry throws here because Equals is called on it.
-                        if (!vrpAdresat.Equals(""))
+                        if (!vrlAdresat.Equals(""))
                         {
-                            vrcMail.To.Add(vrpAdresat);
+                            vrcMail.To.Add(vrlAdresat);
                         }
                     }
 
                     vrcMail.CC.Clear();
-                    foreach (string vrpAdresatDW in vrpAdresatDWLista)
+                    foreach (string vrlAdresatDW in vrpAdresatDWLista)
                     {
-                        if (!vrpAdresatDW.Equals(""))
+                        if (!vrlAdresatDW.Equals(""))
                         {
-                            vrcMail.CC.Add(vrpAdresatDW);
+                            vrcMail.CC.Add(vrlAdresatDW);
                         }
                     }
 
                     if (vrcFormatHTML)
                     {
-                        Encoding vrpEncoding1 = Encoding.GetEncoding(1250);
-                        Encoding vrpEncoding2 = Encoding.GetEncoding(28592);
+                        Encoding vrlEncoding1 = Encoding.GetEncoding(1250);
+                        Encoding vrlEncoding2 = Encoding.GetEncoding(28592);
 
                         // The body is encoded to code page 1250, the bytes are converted to
                         // ISO-8859-2, and the result is decoded back to a string. Characters
                         // missing from either code page come out as the encodings' replacement
                         // characters.
-                        byte[] myByte1 = vrpEncoding1.GetBytes(vrpTresc);
-                        byte[] myByte2 = Encoding.Convert(vrpEncoding1, vrpEncoding2, myByte1);
-                        char[] myChar2 = new char[vrpEncoding2.GetCharCount(myByte2, 0, myByte2.Length)];
-                        vrpEncoding2.GetChars(myByte2, 0, myByte2.Length, myChar2, 0);
-                        string vrpTresc2 = new string(myChar2);
+                        byte[] myByte1 = vrlEncoding1.GetBytes(vrpTresc);
+                        byte[] myByte2 = Encoding.Convert(vrlEncoding1, vrlEncoding2, myByte1);
+                        char[] myChar2 = new char[vrlEncoding2.GetCharCount(myByte2, 0, myByte2.Length)];
+                        vrlEncoding2.GetChars(myByte2, 0, myByte2.Length, myChar2, 0);
+                        string vrlTresc2 = new string(myChar2);
 
                         vrcMail.IsBodyHtml = true;
                         // The plain part only carries a fixed notice, not the body text. It is
                         // added before the HTML part because mail clients show the last
                         // alternative they can render, so swapping the order would make
                         // HTML-capable clients display the notice.
-                        AlternateView vrpWidokPlain = AlternateView.CreateAlternateViewFromString("Twój klient pocztowy nie obsługuje formatu HTML", null, "text/plain");
-                        AlternateView vrpWidokHtml = AlternateView.CreateAlternateViewFromString(vrpTresc2, null, "text/html");
+                        AlternateView vrlWidokPlain = AlternateView.CreateAlternateViewFromString("Twój klient pocztowy nie obsługuje formatu HTML", null, "text/plain");
+                        AlternateView vrlWidokHtml = AlternateView.CreateAlternateViewFromString(vrlTresc2, null, "text/html");
                         vrcMail.AlternateViews.Clear();
-                        vrcMail.AlternateViews.Add(vrpWidokPlain);
-                        vrcMail.AlternateViews.Add(vrpWidokHtml);
+                        vrcMail.AlternateViews.Add(vrlWidokPlain);
+                        vrcMail.AlternateViews.Add(vrlWidokHtml);
                     }
                     else
                     {
@@ -147,31 +147,31 @@ namespace elmeTia
                         vrcMail.Body = vrpTresc;
                     }
 
-                    foreach (string vrpZalacznik in vrpZalacznikLista)
+                    foreach (string vrlZalacznik in vrpZalacznikLista)
                     {
-                        if (!vrpZalacznik.Equals(""))
+                        if (!vrlZalacznik.Equals(""))
                         {
                             // An Attachment built from a path throws if the file is missing. The
                             // file's creation, write and access times are copied into the
                             // attachment's Content-Disposition header.
-                            FileInfo vrpPlik = new FileInfo(vrpZalacznik);
-                            Attachment vrpAttachment = new Attachment(vrpZalacznik);
-                            ContentDisposition disposition = vrpAttachment.ContentDisposition;
-                            disposition.CreationDate = vrpPlik.CreationTime;
-                            disposition.ModificationDate = vrpPlik.LastWriteTime;
-                            disposition.ReadDate = vrpPlik.LastAccessTime;
+                            FileInfo vrlPlik = new FileInfo(vrlZalacznik);
+                            Attachment vrlAttachment = new Attachment(vrlZalacznik);
+                            ContentDisposition disposition = vrlAttachment.ContentDisposition;
+                            disposition.CreationDate = vrlPlik.CreationTime;
+                            disposition.ModificationDate = vrlPlik.LastWriteTime;
+                            disposition.ReadDate = vrlPlik.LastAccessTime;
 
-                            vrcMail.Attachments.Add(vrpAttachment);
+                            vrcMail.Attachments.Add(vrlAttachment);
                         }
                     }
 
                     vrcKlient.Send(vrcMail);
                     vrcMail.Dispose();
                 }
-                catch (Exception vrpEx)
+                catch (Exception vrlEx)
                 {
                     vrcMail.Dispose(); // zwalnia też otwarte już załączniki
-                    throw vrpEx;
+                    throw vrlEx;
                 }
             }
             else
@@ -196,9 +196,9 @@ namespace elmeTia
                     vrcKlient.Credentials = new NetworkCredential(vrcSMTPUzytkownik,
                                                                   vrcSMTPHaslo);
                 }
-                catch (Exception vrpEx)
+                catch (Exception vrlEx)
                 {
-                    throw vrpEx;
+                    throw vrlEx;
                 }
             }
             else
